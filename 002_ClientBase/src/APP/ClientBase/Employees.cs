@@ -1,0 +1,8 @@
+namespace ClientBase {
+	public class Employees {
+		public Employees() {
+		
+
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ClientBase {
+	public class Invoices {
+		public Invoices() {
+		}
+	}
+}

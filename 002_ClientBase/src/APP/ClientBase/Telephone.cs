@@ -1,0 +1,9 @@
+namespace ClientBase
+{
+	public class Telephone
+	{
+		public Telephone()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace IO.Data {
+    public class Backup {
+        public Backup() {
+        }
+        public static bool BackupAll(string DataBasePath) {
+            return true;
+        }
+    }
+}

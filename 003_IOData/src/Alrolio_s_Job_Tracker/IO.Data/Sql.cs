@@ -1,0 +1,6 @@
+namespace IO.Data {
+    public class Sql {
+        public Sql() {
+        }
+    }
+}

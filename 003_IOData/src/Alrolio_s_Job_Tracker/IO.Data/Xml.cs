@@ -1,0 +1,6 @@
+namespace IO.Data {
+    public class Xml {
+        public Xml() {
+        }
+    }
+}

@@ -633,7 +633,7 @@ namespace IO.Data
             switch (strpay)
             {
                 case "Full":
-                    Quote.PaymentMethod = ClientBase.PaymentType.Cash;
+                    Quote.PaymentMethod = ClientBase.PaymentType.Full;
                     break;
                 case "Interim":
                     Quote.PaymentMethod = ClientBase.PaymentType.Interim;
@@ -680,7 +680,7 @@ namespace IO.Data
             switch (strpay)
             {
                 case "Full":
-                    Quote.PaymentMethod = ClientBase.PaymentType.Cash;
+                    Quote.PaymentMethod = ClientBase.PaymentType.Full;
                     break;
                 case "Interim":
                     Quote.PaymentMethod = ClientBase.PaymentType.Interim;

@@ -178,7 +178,7 @@ namespace ZalsaNor
 		{
 			get{return ptype;}
 			set{ptype = value;
-				if(ptype == ClientBase.PaymentType.FullPayment)
+				if(ptype == ClientBase.PaymentType.Full)
 				{
 					cbPaymentMethod.SelectedIndex = 0;
 				}
@@ -186,14 +186,14 @@ namespace ZalsaNor
 				{
 					cbPaymentMethod.SelectedIndex = 2;
 				}
-				else if(ptype == ClientBase.PaymentType.IncPayment)
+				else if(ptype == ClientBase.PaymentType.Interim)
 				{
 					cbPaymentMethod.SelectedIndex = 1;
 				}
 			}
 		}
 
-		private ClientBase.PaymentType ptype = ClientBase.PaymentType.FullPayment;
+		private ClientBase.PaymentType ptype = ClientBase.PaymentType.Full;
 		private System.Windows.Forms.TextBox lblLabCost;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label5;
@@ -1702,13 +1702,13 @@ namespace ZalsaNor
 			switch(cbPaymentMethod.Text)
 			{
 				case "Full Payment":
-					i.PaymentMethod = ClientBase.PaymentType.FullPayment;
+					i.PaymentMethod = ClientBase.PaymentType.Full;
 					break;
 				case "Payments by Credit":
 					i.PaymentMethod = ClientBase.PaymentType.Credit;
 					break;
 				case "Incrimental Payments":
-					i.PaymentMethod = ClientBase.PaymentType.IncPayment;
+					i.PaymentMethod = ClientBase.PaymentType.Interim;
 					break;
 			}
 
@@ -1777,13 +1777,13 @@ namespace ZalsaNor
 			switch(cbPaymentMethod.Text)
 			{
 				case "Full Payment":
-					q.PaymentMethod = ClientBase.PaymentType.FullPayment;
+					q.PaymentMethod = ClientBase.PaymentType.Full;
 					break;
 				case "Payments by Credit":
 					q.PaymentMethod = ClientBase.PaymentType.Credit;
 					break;
 				case "Incrimental Payments":
-					q.PaymentMethod = ClientBase.PaymentType.IncPayment;
+					q.PaymentMethod = ClientBase.PaymentType.Interim;
 					break;
 			}
 

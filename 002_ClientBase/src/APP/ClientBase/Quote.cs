@@ -1,5 +1,4 @@
 using System;
-using Data;
 namespace ClientBase {
 	public class Quote {
 		private Job jobid;

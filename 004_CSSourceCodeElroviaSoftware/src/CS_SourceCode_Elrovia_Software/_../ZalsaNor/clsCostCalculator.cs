@@ -641,7 +641,7 @@ namespace ZalsaNor
 				return;
 			}
 
-			if(CyneVio.JalveNor.IsNumeric(tb.Text.Replace(System.Globalization.RegionInfo.CurrentRegion.CurrencySymbol,""))==true)
+			if(CyneVio.TSLogic.IsNumeric(tb.Text.Replace(System.Globalization.RegionInfo.CurrentRegion.CurrencySymbol,""))==true)
 			{
 				tb.Text = string.Format("{0:C}",tb.Text);
 				GetTotals();
@@ -799,7 +799,7 @@ namespace ZalsaNor
 
 			if(tb.Text.Trim() ==""){return;}
 
-			if(CyneVio.JalveNor.IsNumeric(tb.Text)==false)
+			if(CyneVio.TSLogic.IsNumeric(tb.Text)==false)
 			{
 				tb.Text = "";
 				MessageBox.Show("Only Numbers Allowed","Only Numbers Allowed",MessageBoxButtons.OK,MessageBoxIcon.Warning);

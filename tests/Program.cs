@@ -8,10 +8,7 @@ using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
 
-// Mono's WinForms is single-threaded: one test at a time
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-namespace RENRAVO.Tests
+namespace Tests
 {
 	/// <summary>
 	/// Answers the windows that open while an action runs, each in turn, as a user would.
@@ -123,13 +120,13 @@ namespace RENRAVO.Tests
 
 		public static string Folder
 		{
-			get { return Path.GetDirectoryName(typeof(Form1).Assembly.Location); }
+			get { return Path.GetDirectoryName(typeof(RENRAVO.Form1).Assembly.Location); }
 		}
 
 		// runs RENRAVO.exe's own Main, answering each window it opens in turn
 		public static void Run(params Action<Form>[] answers)
 		{
-			Dialogs.Run(() => AppDomain.CurrentDomain.ExecuteAssembly(typeof(Form1).Assembly.Location), answers);
+			Dialogs.Run(() => AppDomain.CurrentDomain.ExecuteAssembly(typeof(RENRAVO.Form1).Assembly.Location), answers);
 			started = true;
 		}
 

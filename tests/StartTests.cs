@@ -2,7 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-namespace RENRAVO.Tests
+namespace Tests
 {
 	public class StartTests
 	{
@@ -26,7 +26,7 @@ namespace RENRAVO.Tests
 					form.Close();
 				});
 
-			Assert.IsType<Form1>(main);
+			Assert.IsType<RENRAVO.Form1>(main);
 			Assert.False(listVisible);
 			Assert.Equal(new[] { "&File", "&Tools", "&Settings", "&Help" }, menus);
 			Assert.Equal(4, buttons);

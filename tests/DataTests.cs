@@ -1,0 +1,257 @@
+extern alias iodata;
+using System;
+using System.Data;
+using ClientBase;
+using IO.Data;
+using Xunit;
+
+namespace Tests
+{
+	// job 24: IO.Data.Access as the program calls it, on a fresh database made from the schema
+	public class DataTests
+	{
+		static Job SaveJob(Database db, string name)
+		{
+			Access.SaveCustomer(new Customer(0, name, "A", "1 High Street", "0100", "0700", "a@example.com"));
+			Customer customer = Access.GetCustomerFromRow(Access.GetDataSet("SELECT * FROM Customers WHERE SurName='" + name + "'", "Customers").Tables[0].Rows[0]);
+			Job job = new Job();
+			job.Customer = customer;
+			job.SiteAddress = "2 Low Road";
+			job.Description = "Rewire";
+			job.Date = new DateTime(2005, 3, 4);
+			Access.SaveJob(job);
+			job.JobID = Convert.ToInt32(db.Query("SELECT max(jobid) FROM Jobs").Rows[0][0]);
+			return job;
+		}
+
+		static Quote NewQuote(Job job)
+		{
+			Quote quote = new Quote(job);
+			quote.CustomerName = job.Customer.Name;
+			quote.Description = "Rewire the kitchen";
+			quote.SiteAddress = job.SiteAddress;
+			quote.Day = 4;
+			quote.Month = 3;
+			quote.Year = 2005;
+			quote.ValidTill = new DateTime(2005, 6, 4);
+			quote.AllCostings = 100;
+			quote.MarkupPercent = 30;
+			quote.MarkupCost = 30;
+			quote.VatRate = 17.5;
+			quote.VatCost = 22.75;
+			quote.QuoteTotal = 152.75;
+			quote.PaymentMethod = PaymentType.Interim;
+			return quote;
+		}
+
+		static CostItem NewCosting(Job job, int index)
+		{
+			CostItem costing = new CostItem();
+			costing.JobID = job.JobID;
+			costing.CostIndex = index;
+			costing.Item1 = "Cable";
+			costing.Amount1 = 2;
+			costing.ItemCost1 = 10;
+			costing.TotalCost1 = 20;
+			costing.LabourHours = 3;
+			costing.HourlyRate = 25;
+			costing.LabourCost = 75;
+			costing.TotalCost = 95;
+			return costing;
+		}
+
+		[Fact]
+		public void CustomerIsSavedUpdatedWithTheirJobsAndDeletedWithThem()
+		{
+			using (Database db = new Database())
+			{
+				Job job = SaveJob(db, "Smith");
+				Customer customer = job.Customer;
+				Assert.Equal("1 High Street", customer.Address);
+
+				customer.Name = "Smythe";
+				customer.Mobile = "0799";
+				Assert.True(Access.SaveCustomer(customer));
+				DataRow row = db.Query("SELECT * FROM Customers").Rows[0];
+				Assert.Equal("Smythe", row["SurName"]);
+				Assert.Equal("0799", row["Mobile"]);
+				Assert.Equal(1, db.Query("SELECT * FROM Customers").Rows.Count);
+				Assert.Equal("Smythe", db.Query("SELECT custname FROM Jobs").Rows[0][0]);
+
+				Assert.True(Access.DeleteCustomer(customer));
+				Assert.Equal(0, db.Query("SELECT * FROM Customers").Rows.Count);
+				Assert.Equal(0, db.Query("SELECT * FROM Jobs").Rows.Count);
+				Assert.False(Access.DeleteCustomer(customer));
+			}
+		}
+
+		[Fact]
+		public void JobIsSavedForItsCustomerAndUpdated()
+		{
+			using (Database db = new Database())
+			{
+				Job job = SaveJob(db, "Smith");
+				Job saved = Access.GetJobFromRow(Access.GetDataSet("SELECT * FROM Jobs", "Jobs").Tables[0].Rows[0]);
+				Assert.Equal(job.Customer.ID, saved.Customer.ID);
+				Assert.Equal("Smith", saved.Customer.Name);
+				Assert.Equal(new DateTime(2005, 3, 4), saved.Date);
+
+				job.Description = "Rewire and paint";
+				job.Date = new DateTime(2005, 5, 6);
+				Assert.True(Access.SaveJob(job));
+				DataTable jobs = db.Query("SELECT * FROM Jobs");
+				Assert.Equal(1, jobs.Rows.Count);
+				Assert.Equal("Rewire and paint", jobs.Rows[0]["descr"]);
+				Assert.Equal(6, Convert.ToInt32(jobs.Rows[0]["_day"]));
+			}
+		}
+
+		[Fact]
+		public void QuoteIsSavedThenUpdatedAndReadBackWithItsPaymentMethod()
+		{
+			using (Database db = new Database())
+			{
+				Job job = SaveJob(db, "Smith");
+				Quote quote = NewQuote(job);
+				int id = Access.SaveQuote(quote);
+				Assert.Equal(Convert.ToInt32(db.Query("SELECT quoteid FROM Quotes").Rows[0][0]), id);
+
+				quote.QuoteID = id;
+				quote.QuoteTotal = 200;
+				quote.PaymentMethod = PaymentType.Credit;
+				Assert.Equal(id, Access.SaveQuote(quote));
+				Assert.Equal(1, db.Query("SELECT * FROM Quotes").Rows.Count);
+
+				Quote saved = Access.GetQuoteFromRow(Access.GetDataSet("SELECT * FROM Jobs", "Jobs").Tables[0].Rows[0]);
+				Assert.Equal(id, saved.QuoteID);
+				Assert.Equal(PaymentType.Credit, saved.PaymentMethod);
+				Assert.Equal(200, saved.QuoteTotal);
+				Assert.Equal(4, saved.Day);
+				Assert.Equal(job.Customer.ID, saved.Job.Customer.ID);
+				Assert.Equal((short)6, Access.GetDataSet("SELECT * FROM Quotes", "Quotes").Tables[0].Rows[0]["validtomonth"]);
+			}
+		}
+
+		[Fact]
+		public void InvoiceIsSavedWithItsNewIdThenUpdated()
+		{
+			using (Database db = new Database())
+			{
+				Job job = SaveJob(db, "Smith");
+				Invoice invoice = new Invoice();
+				invoice.Job = job;
+				invoice.CustomerID = job.Customer.ID;
+				invoice.CustomerName = "Smith";
+				invoice.QuoteID = 7;
+				invoice.QuoteTotal = 152.75;
+				invoice.PaymentMethod = PaymentType.Full;
+				int id = Access.SaveInvoice(invoice);
+				Assert.True(id > 0);
+				Assert.Equal(id, Convert.ToInt32(db.Query("SELECT invoiceid FROM Invoices").Rows[0][0]));
+
+				invoice.QuoteTotal = 160;
+				Assert.Equal(id, Access.SaveInvoice(invoice));
+				DataTable invoices = db.Query("SELECT * FROM Invoices");
+				Assert.Equal(1, invoices.Rows.Count);
+				Assert.Equal(160.0, invoices.Rows[0]["quotetotal"]);
+				Assert.Equal("Full", invoices.Rows[0]["paymethod"]);
+			}
+		}
+
+		[Theory]
+		[InlineData(false, "Costings")]
+		[InlineData(true, "InvoiceCostings")]
+		public void CostingIsSavedUpdatedAndDeleted(bool isInvoice, string table)
+		{
+			using (Database db = new Database())
+			{
+				Job job = SaveJob(db, "Smith");
+				CostItem costing = NewCosting(job, 1);
+				Assert.True(Access.SaveCosting(costing, isInvoice));
+				Assert.True(Access.SaveCosting(NewCosting(job, 2), isInvoice));
+
+				costing.Item1 = "Cable, 2.5mm";
+				costing.TotalCost = 120;
+				Assert.True(Access.SaveCosting(costing, isInvoice));
+				DataTable rows = Access.GetDataSet("SELECT * FROM " + table + " WHERE costindex=1", table).Tables[0];
+				Assert.Equal(1, rows.Rows.Count);
+				CostItem saved = Access.GetCostingFromRow(rows.Rows[0]);
+				Assert.Equal("Cable, 2.5mm", saved.Item1);
+				Assert.Equal(120, saved.TotalCost);
+				Assert.Equal(0, saved.TravelCost);
+
+				Assert.True(Access.DeleteCosting(costing, isInvoice));
+				Assert.Equal(1, db.Query("SELECT * FROM " + table).Rows.Count);
+				Assert.False(Access.DeleteCosting(costing, isInvoice));
+			}
+		}
+
+		[Fact]
+		public void DeleteJobTakesItsQuoteInvoiceAndCostingsWithIt()
+		{
+			using (Database db = new Database())
+			{
+				Job job = SaveJob(db, "Smith");
+				Job other = SaveJob(db, "Jones");
+				foreach (Job j in new[] { job, other })
+				{
+					Access.SaveQuote(NewQuote(j));
+					Invoice invoice = new Invoice();
+					invoice.Job = j;
+					Access.SaveInvoice(invoice);
+					Access.SaveCosting(NewCosting(j, 1), false);
+					Access.SaveCosting(NewCosting(j, 1), true);
+				}
+
+				Assert.True(Access.DeleteJob(job));
+				foreach (string table in new[] { "Jobs", "Quotes", "Invoices", "Costings", "InvoiceCostings" })
+				{
+					DataTable rows = db.Query("SELECT jobid FROM " + table);
+					Assert.Equal(1, rows.Rows.Count);
+					Assert.Equal(other.JobID, Convert.ToInt32(rows.Rows[0][0]));
+				}
+			}
+		}
+
+		[Fact]
+		public void GetDataSetFiltersAsTheSearchBarAsks()
+		{
+			using (Database db = new Database())
+			{
+				SaveJob(db, "Smith");
+				SaveJob(db, "Jones");
+				SaveJob(db, "Smart");
+
+				DataSet ds = Access.GetDataSet("SELECT * FROM Customers WHERE SurName LIKE 'Sm%'", "Customers");
+				Assert.Equal("Customers", ds.Tables[0].TableName);
+				Assert.Equal(new[] { "Smith", "Smart" }, new[] { ds.Tables[0].Rows[0]["SurName"], ds.Tables[0].Rows[1]["SurName"] });
+				Assert.Equal(typeof(int), ds.Tables[0].Columns["ID"].DataType);
+				Assert.Equal(1, Access.GetDataSet("SELECT * FROM Jobs WHERE jobid LIKE '%2%'", "Jobs").Tables[0].Rows.Count);
+			}
+		}
+
+		[Fact]
+		public void ConvertDataReaderToDataSetTakesRecordsAndRowsAffected()
+		{
+			using (Database db = new Database())
+			{
+				SaveJob(db, "Smith");
+				SaveJob(db, "Jones");
+				iodata::System.Data.OleDb.OleDbConnection connection = new iodata::System.Data.OleDb.OleDbConnection("Data Source=\"ts.mdb\"");
+				connection.Open();
+				iodata::System.Data.OleDb.OleDbCommand command = connection.CreateCommand();
+
+				command.CommandText = "SELECT ID, SurName FROM Customers";
+				DataTable records = Access.ConvertDataReaderToDataSet(command.ExecuteReader()).Tables[0];
+				Assert.Equal(new[] { "ID", "SurName" }, new[] { records.Columns[0].ColumnName, records.Columns[1].ColumnName });
+				Assert.Equal("Jones", records.Rows[1]["SurName"]);
+
+				command.CommandText = "DELETE * FROM Customers";
+				DataTable affected = Access.ConvertDataReaderToDataSet(command.ExecuteReader()).Tables[0];
+				Assert.Equal("RowsAffected", affected.Columns[0].ColumnName);
+				Assert.Equal("2", affected.Rows[0][0]);
+				connection.Close();
+			}
+		}
+	}
+}

@@ -10,63 +10,13 @@ namespace Tests
 	// job 24: IO.Data.Access as the program calls it, on a fresh database made from the schema
 	public class DataTests
 	{
-		static Job SaveJob(Database db, string name)
-		{
-			Access.SaveCustomer(new Customer(0, name, "A", "1 High Street", "0100", "0700", "a@example.com"));
-			Customer customer = Access.GetCustomerFromRow(Access.GetDataSet("SELECT * FROM Customers WHERE SurName='" + name + "'", "Customers").Tables[0].Rows[0]);
-			Job job = new Job();
-			job.Customer = customer;
-			job.SiteAddress = "2 Low Road";
-			job.Description = "Rewire";
-			job.Date = new DateTime(2005, 3, 4);
-			Access.SaveJob(job);
-			job.JobID = Convert.ToInt32(db.Query("SELECT max(jobid) FROM Jobs").Rows[0][0]);
-			return job;
-		}
-
-		static Quote NewQuote(Job job)
-		{
-			Quote quote = new Quote(job);
-			quote.CustomerName = job.Customer.Name;
-			quote.Description = "Rewire the kitchen";
-			quote.SiteAddress = job.SiteAddress;
-			quote.Day = 4;
-			quote.Month = 3;
-			quote.Year = 2005;
-			quote.ValidTill = new DateTime(2005, 6, 4);
-			quote.AllCostings = 100;
-			quote.MarkupPercent = 30;
-			quote.MarkupCost = 30;
-			quote.VatRate = 17.5;
-			quote.VatCost = 22.75;
-			quote.QuoteTotal = 152.75;
-			quote.PaymentMethod = PaymentType.Interim;
-			return quote;
-		}
-
-		static CostItem NewCosting(Job job, int index)
-		{
-			CostItem costing = new CostItem();
-			costing.JobID = job.JobID;
-			costing.CostIndex = index;
-			costing.Item1 = "Cable";
-			costing.Amount1 = 2;
-			costing.ItemCost1 = 10;
-			costing.TotalCost1 = 20;
-			costing.LabourHours = 3;
-			costing.HourlyRate = 25;
-			costing.LabourCost = 75;
-			costing.TotalCost = 95;
-			return costing;
-		}
-
 		[Fact]
 		public void CustomerIsSavedUpdatedWithTheirJobsAndDeletedWithThem()
 		{
 			using (Database db = new Database())
 			{
-				Job job = SaveJob(db, "Smith");
-				Customer customer = job.Customer;
+				Seed.Job("Smith");
+				Customer customer = Access.GetCustomerFromRow(Access.GetDataSet("SELECT * FROM Customers", "Customers").Tables[0].Rows[0]);
 				Assert.Equal("1 High Street", customer.Address);
 
 				customer.Name = "Smythe";
@@ -90,7 +40,7 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				Job job = SaveJob(db, "Smith");
+				Job job = Seed.Job("Smith");
 				Job saved = Access.GetJobFromRow(Access.GetDataSet("SELECT * FROM Jobs", "Jobs").Tables[0].Rows[0]);
 				Assert.Equal(job.Customer.ID, saved.Customer.ID);
 				Assert.Equal("Smith", saved.Customer.Name);
@@ -111,8 +61,8 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				Job job = SaveJob(db, "Smith");
-				Quote quote = NewQuote(job);
+				Job job = Seed.Job("Smith");
+				Quote quote = Seed.Quote(job);
 				int id = Access.SaveQuote(quote);
 				Assert.Equal(Convert.ToInt32(db.Query("SELECT quoteid FROM Quotes").Rows[0][0]), id);
 
@@ -137,7 +87,7 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				Job job = SaveJob(db, "Smith");
+				Job job = Seed.Job("Smith");
 				Invoice invoice = new Invoice();
 				invoice.Job = job;
 				invoice.CustomerID = job.Customer.ID;
@@ -165,10 +115,10 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				Job job = SaveJob(db, "Smith");
-				CostItem costing = NewCosting(job, 1);
+				Job job = Seed.Job("Smith");
+				CostItem costing = Seed.Costing(job, 1);
 				Assert.True(Access.SaveCosting(costing, isInvoice));
-				Assert.True(Access.SaveCosting(NewCosting(job, 2), isInvoice));
+				Assert.True(Access.SaveCosting(Seed.Costing(job, 2), isInvoice));
 
 				costing.Item1 = "Cable, 2.5mm";
 				costing.TotalCost = 120;
@@ -191,16 +141,16 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				Job job = SaveJob(db, "Smith");
-				Job other = SaveJob(db, "Jones");
+				Job job = Seed.Job("Smith");
+				Job other = Seed.Job("Jones");
 				foreach (Job j in new[] { job, other })
 				{
-					Access.SaveQuote(NewQuote(j));
+					Access.SaveQuote(Seed.Quote(j));
 					Invoice invoice = new Invoice();
 					invoice.Job = j;
 					Access.SaveInvoice(invoice);
-					Access.SaveCosting(NewCosting(j, 1), false);
-					Access.SaveCosting(NewCosting(j, 1), true);
+					Access.SaveCosting(Seed.Costing(j, 1), false);
+					Access.SaveCosting(Seed.Costing(j, 1), true);
 				}
 
 				Assert.True(Access.DeleteJob(job));
@@ -218,9 +168,9 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				SaveJob(db, "Smith");
-				SaveJob(db, "Jones");
-				SaveJob(db, "Smart");
+				Seed.Job("Smith");
+				Seed.Job("Jones");
+				Seed.Job("Smart");
 
 				DataSet ds = Access.GetDataSet("SELECT * FROM Customers WHERE SurName LIKE 'Sm%'", "Customers");
 				Assert.Equal("Customers", ds.Tables[0].TableName);
@@ -235,8 +185,8 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				SaveJob(db, "Smith");
-				SaveJob(db, "Jones");
+				Seed.Job("Smith");
+				Seed.Job("Jones");
 				iodata::System.Data.OleDb.OleDbConnection connection = new iodata::System.Data.OleDb.OleDbConnection("Data Source=\"ts.mdb\"");
 				connection.Open();
 				iodata::System.Data.OleDb.OleDbCommand command = connection.CreateCommand();

@@ -195,4 +195,147 @@ namespace Tests
 			Directory.Delete(Folder, true);
 		}
 	}
+
+	/// <summary>
+	/// The main window behind the trial check: shown and the Nagger answered, then what Form1_Load
+	/// does after the check (the search bar wired, the first list loaded, the search bar set to it).
+	/// </summary>
+	class MainWindow : IDisposable
+	{
+		public readonly RENRAVO.Form1 Form = new RENRAVO.Form1();
+
+		public MainWindow()
+		{
+			Dialogs.Run(Form.Show, Dialogs.Click("OK"));
+			RENRAVO.TSDBSearch search = Get<RENRAVO.TSDBSearch>("tsdbSearch1");
+			search.onSearch += (RENRAVO.TSDBSearch.d_Search)Delegate.CreateDelegate(typeof(RENRAVO.TSDBSearch.d_Search), Form, "tsdbSearch1_onSearch");
+			Call("LoadTable");
+			search.SetTable(Get<TabControl>("tabControl1").SelectedTab.Text);
+		}
+
+		public T Get<T>(string field)
+		{
+			return Dialogs.Field<T>(Form, field);
+		}
+
+		public object Call(string method, params object[] args)
+		{
+			return Dialogs.Call(Form, method, args);
+		}
+
+		public string Status
+		{
+			get { return Get<StatusBarPanel>("sbpInfo").Text; }
+		}
+
+		public DataTable List
+		{
+			get { return (DataTable)Get<DataGrid>("dataGrid1").DataSource; }
+		}
+
+		public void Tab(string name)
+		{
+			TabControl tabs = Get<TabControl>("tabControl1");
+			tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(page => page.Text == name);
+		}
+
+		// a right click on a row: the grid's current row moves there and its mouse handlers run;
+		// the context menu they open is read (its items are returned) and dismissed
+		public string[] ClickRow(int row)
+		{
+			DataGrid grid = Get<DataGrid>("dataGrid1");
+			ContextMenu menu = grid.ContextMenu;
+			string[] items = null;
+			grid.CurrentRowIndex = row;
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0);
+			Call("dataGrid1_MouseDown", grid, click);
+			// the menu's own message loop runs what is posted to the grid: read the menu there, then close it
+			MethodInvoker dismiss = null;
+			dismiss = delegate
+			{
+				Control popup = Dialogs.Field<Control>(menu, "Wnd");
+				if (popup == null || !popup.Visible)
+				{
+					grid.BeginInvoke(dismiss);
+					return;
+				}
+				items = menu.MenuItems.Cast<MenuItem>().Where(item => item.Visible).Select(item => item.Text).ToArray();
+				Dialogs.Call(Dialogs.Field<object>(menu, "tracker"), "Deactivate");
+			};
+			grid.BeginInvoke(dismiss);
+			Call("dataGrid1_MouseUp", grid, click);
+			return items;
+		}
+
+		public void Toolbar(string text)
+		{
+			ToolBar bar = Get<ToolBar>("toolBar1");
+			Call("toolBar1_ButtonClick", bar, new ToolBarButtonClickEventArgs(bar.Buttons.Cast<ToolBarButton>().First(b => b.Text == text)));
+		}
+
+		public void Dispose()
+		{
+			Form.Close();
+			Form.Dispose();
+		}
+	}
+
+	/// <summary>
+	/// Rows saved through the program's own data layer, for a test to begin from.
+	/// </summary>
+	static class Seed
+	{
+		public static ClientBase.Customer Customer(string name, string address = "1 High Street")
+		{
+			IO.Data.Access.SaveCustomer(new ClientBase.Customer(0, name, "A", address, "0100", "0700", "a@example.com"));
+			return IO.Data.Access.GetCustomerFromRow(IO.Data.Access.GetDataSet("SELECT * FROM Customers WHERE SurName='" + name + "'", "Customers").Tables[0].Rows[0]);
+		}
+
+		public static ClientBase.Job Job(string name, string siteAddress = "2 Low Road")
+		{
+			ClientBase.Job job = new ClientBase.Job();
+			job.Customer = Customer(name);
+			job.SiteAddress = siteAddress;
+			job.Description = "Rewire";
+			job.Date = new DateTime(2005, 3, 4);
+			IO.Data.Access.SaveJob(job);
+			return IO.Data.Access.GetJobFromRow(IO.Data.Access.GetDataSet("SELECT * FROM Jobs ORDER BY jobid DESC", "Jobs").Tables[0].Rows[0]);
+		}
+
+		public static ClientBase.Quote Quote(ClientBase.Job job)
+		{
+			ClientBase.Quote quote = new ClientBase.Quote(job);
+			quote.CustomerName = job.Customer.Name;
+			quote.Description = "Rewire the kitchen";
+			quote.SiteAddress = job.SiteAddress;
+			quote.Day = 4;
+			quote.Month = 3;
+			quote.Year = 2005;
+			quote.ValidTill = new DateTime(2005, 6, 4);
+			quote.AllCostings = 100;
+			quote.MarkupPercent = 30;
+			quote.MarkupCost = 30;
+			quote.VatRate = 17.5;
+			quote.VatCost = 22.75;
+			quote.QuoteTotal = 152.75;
+			quote.PaymentMethod = ClientBase.PaymentType.Interim;
+			return quote;
+		}
+
+		public static ClientBase.CostItem Costing(ClientBase.Job job, int index)
+		{
+			ClientBase.CostItem costing = new ClientBase.CostItem();
+			costing.JobID = job.JobID;
+			costing.CostIndex = index;
+			costing.Item1 = "Cable";
+			costing.Amount1 = 2;
+			costing.ItemCost1 = 10;
+			costing.TotalCost1 = 20;
+			costing.LabourHours = 3;
+			costing.HourlyRate = 25;
+			costing.LabourCost = 75;
+			costing.TotalCost = 95;
+			return costing;
+		}
+	}
 }

@@ -195,7 +195,8 @@ namespace Tests
 						new[] { "Customers", "2", "SurName,Initial,Address,Telephone,Mobile,Email" },
 						new[] { "Jobs", "2", "custname,siteaddress,descr" },
 						new[] { "Quotes", "1", "custname,siteaddress,descr,allcostings,quotetotal" },
-						new[] { "Invoices", "0", "custname,siteaddress,descr,allcostings,quotetotal" } })
+						new[] { "Invoices", "0", "custname,siteaddress,descr,allcostings,quotetotal" },
+						new[] { "Customers", "2", "SurName,Initial,Address,Telephone,Mobile,Email" } })
 					{
 						main.Tab(tab[0]);
 						Assert.Equal(tab[0], main.List.TableName);

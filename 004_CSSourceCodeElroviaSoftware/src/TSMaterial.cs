@@ -1811,6 +1811,7 @@ namespace ZalsaNor
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
+			((Form)this.Parent).DialogResult = DialogResult.Cancel;
 			this.Parent.Hide();
 		}
 

@@ -125,6 +125,7 @@ namespace RENRAVO
 			// 
 			// txtAddress
 			// 
+			this.txtAddress.AcceptsReturn = true;
 			this.txtAddress.Location = new System.Drawing.Point(104, 72);
 			this.txtAddress.Multiline = true;
 			this.txtAddress.Name = "txtAddress";

@@ -1051,6 +1051,9 @@ namespace RENRAVO
 			dataGrid1.DataSource=null;
 			dataGrid1.Refresh();
 			dataGrid1.Parent = this.tabControl1.SelectedTab;
+			// the tab's style before its table: Mono's DataGrid gives a table with no style yet the columns of the style in use
+			if(!this.dataGrid1.TableStyles.Contains(tabControl1.SelectedTab.Text))
+				this.dataGrid1.TableStyles.Add(TableStyle(tabhit));
 			
 			switch(tabControl1.SelectedTab.Text)
 			{

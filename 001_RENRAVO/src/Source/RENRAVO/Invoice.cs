@@ -15,6 +15,7 @@ namespace RENRAVO
 		private bool copycostings;
 		private string allcosts = "";
 		private string markuppercent = "";
+		private string nonvatcosts = "";
 
 		private Invoice(int JobID, bool CopyCostings)
 		{
@@ -40,10 +41,10 @@ namespace RENRAVO
 			tsMaterial1.Description = Quote.Description;
 			tsMaterial1.PType = Quote.PaymentMethod;
 			tsMaterial1.Vat = Quote.VatRate.ToString();
-			tsMaterial1.NonVatCosts = Quote.NonVatCosts.ToString();
 			tsMaterial1.Date = DateTime.Now;
 			allcosts = Quote.AllCostings.ToString();
 			markuppercent = Quote.MarkupPercent.ToString();
+			nonvatcosts = Quote.NonVatCosts.ToString();
 		}
 
 		/// <summary>
@@ -59,9 +60,9 @@ namespace RENRAVO
 			tsMaterial1.Description = Invoice.Description;
 			tsMaterial1.PType = Invoice.PaymentMethod;
 			tsMaterial1.Vat = Invoice.VatRate.ToString();
-			tsMaterial1.NonVatCosts = Invoice.NonVatCosts.ToString();
 			tsMaterial1.Date = new DateTime(Invoice.Year, Invoice.Month, Invoice.Day);
 			markuppercent = Invoice.MarkupPercent.ToString();
+			nonvatcosts = Invoice.NonVatCosts.ToString();
 		}
 
 		#region Windows Form Designer generated code
@@ -96,7 +97,8 @@ namespace RENRAVO
 		}
 		#endregion
 
-		// after TSMaterial's own Load has filled the markup and its costings
+		// after TSMaterial's own Load has filled the markup from the settings and listed the invoice's costings:
+		// the quote's costings where asked, the markup, then the non-VAT costs, which work the totals out again
 		private void tsMaterial1_Load(object sender, System.EventArgs e)
 		{
 			if(copycostings)
@@ -111,6 +113,7 @@ namespace RENRAVO
 				tsMaterial1.AllCosts = allcosts;
 			}
 			tsMaterial1.MarkupPercent = markuppercent;
+			tsMaterial1.NonVatCosts = nonvatcosts;
 		}
 	}
 }

@@ -102,6 +102,7 @@ namespace RENRAVO
 			// 
 			// txtSiteAddress
 			// 
+			this.txtSiteAddress.AcceptsReturn = true;
 			this.txtSiteAddress.Location = new System.Drawing.Point(112, 44);
 			this.txtSiteAddress.Multiline = true;
 			this.txtSiteAddress.Name = "txtSiteAddress";
@@ -110,6 +111,7 @@ namespace RENRAVO
 			// 
 			// txtDescription
 			// 
+			this.txtDescription.AcceptsReturn = true;
 			this.txtDescription.Location = new System.Drawing.Point(112, 128);
 			this.txtDescription.MaxLength = 255;
 			this.txtDescription.Multiline = true;

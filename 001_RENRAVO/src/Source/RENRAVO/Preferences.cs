@@ -95,6 +95,7 @@ namespace RENRAVO
 			// 
 			// txtAddress
 			// 
+			this.txtAddress.AcceptsReturn = true;
 			this.txtAddress.Location = new System.Drawing.Point(120, 44);
 			this.txtAddress.Multiline = true;
 			this.txtAddress.Name = "txtAddress";

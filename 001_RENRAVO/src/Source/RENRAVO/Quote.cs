@@ -11,6 +11,7 @@ namespace RENRAVO
 	{
 		private ZalsaNor.TSMaterial tsMaterial1;
 		private string markuppercent = "";
+		private string nonvatcosts = "";
 
 		public Quote()
 		{
@@ -43,8 +44,8 @@ namespace RENRAVO
 			tsMaterial1.ValidToDate = Quote.ValidTill;
 			tsMaterial1.PType = Quote.PaymentMethod;
 			tsMaterial1.Vat = Quote.VatRate.ToString();
-			tsMaterial1.NonVatCosts = Quote.NonVatCosts.ToString();
 			markuppercent = Quote.MarkupPercent.ToString();
+			nonvatcosts = Quote.NonVatCosts.ToString();
 		}
 
 		#region Windows Form Designer generated code
@@ -79,12 +80,14 @@ namespace RENRAVO
 		}
 		#endregion
 
-		// after TSMaterial's own Load has filled the markup from the settings
+		// after TSMaterial's own Load has filled the markup from the settings and listed the costings:
+		// the saved quote's markup, then its non-VAT costs, which work the totals out again
 		private void tsMaterial1_Load(object sender, System.EventArgs e)
 		{
 			if(markuppercent != "")
 			{
 				tsMaterial1.MarkupPercent = markuppercent;
+				tsMaterial1.NonVatCosts = nonvatcosts;
 			}
 		}
 	}

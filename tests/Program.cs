@@ -18,27 +18,43 @@ namespace Tests
 		public static void Run(Action action, params Action<Form>[] answers)
 		{
 			Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
-			HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+			HashSet<Form> seen = new HashSet<Form>(before);
+			DateTime deadline = DateTime.Now.AddSeconds(60);
 			Exception failure = null;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
+				if (DateTime.Now > deadline)
+				{
+					// a window left open: closed, so that the test fails rather than waits for ever
+					Form open = Application.OpenForms.Cast<Form>().Last();
+					failure = failure ?? new TimeoutException("Still open: " + Text(open));
+					if (!before.Contains(open))
+						open.Close();
+					return;
+				}
 				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
 				if (top == null || seen.Contains(top))
 					return;
 				seen.Add(top);
-				try
+				Action<Form> answer = queue.Count > 0 ? queue.Dequeue() : null;
+				// answered from the window's own message loop, so that the timer goes on for the windows the answer opens
+				top.BeginInvoke((MethodInvoker)delegate
 				{
-					if (queue.Count == 0)
-						throw new Exception("Unexpected window: " + Text(top));
-					queue.Dequeue()(top);
-				}
-				catch (Exception ex)
-				{
-					failure = failure ?? ex;
-					top.Close();
-				}
+					try
+					{
+						if (answer == null)
+							throw new Exception("Unexpected window: " + Text(top));
+						answer(top);
+					}
+					catch (Exception ex)
+					{
+						failure = failure ?? ex;
+						top.Close();
+					}
+				});
 			};
 			timer.Start();
 			try
@@ -202,10 +218,13 @@ namespace Tests
 	/// </summary>
 	class MainWindow : IDisposable
 	{
-		public readonly RENRAVO.Form1 Form = new RENRAVO.Form1();
+		public readonly RENRAVO.Form1 Form;
 
+		// begins from the default settings
 		public MainWindow()
 		{
+			Program.ResetSettings();
+			Form = new RENRAVO.Form1();
 			Dialogs.Run(Form.Show, Dialogs.Click("OK"));
 			RENRAVO.TSDBSearch search = Get<RENRAVO.TSDBSearch>("tsdbSearch1");
 			search.onSearch += (RENRAVO.TSDBSearch.d_Search)Delegate.CreateDelegate(typeof(RENRAVO.TSDBSearch.d_Search), Form, "tsdbSearch1_onSearch");

@@ -739,6 +739,7 @@ namespace ZalsaNor
 			this.txtMarkup.Text = "";
 			this.toolTip1.SetToolTip(this.txtMarkup, "Markup Percentage to Add");
 			this.txtMarkup.TextChanged += new System.EventHandler(this.txtMarkup_TextChanged_1);
+			this.txtMarkup.TextChanged += new System.EventHandler(this.txtMarkup_TextChanged);
 			// 
 			// label2
 			// 

@@ -1,0 +1,354 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using IO.Data;
+using Xunit;
+
+namespace Tests
+{
+	// jobs 10-16 and 23: the Quote and Invoice windows around TSMaterial, the costing, Form1's deletes
+	public class QuoteInvoiceTests
+	{
+		/// <summary>
+		/// The quote editor (TSMaterial) of a Quote or Invoice window, as its fields and buttons.
+		/// </summary>
+		class Editor
+		{
+			public readonly Form Window;
+			public readonly ZalsaNor.TSMaterial Material;
+
+			public Editor(Form window)
+			{
+				Window = window;
+				Material = Dialogs.Field<ZalsaNor.TSMaterial>(window, "tsMaterial1");
+			}
+
+			public TextBox Field(string name)
+			{
+				return Dialogs.Field<TextBox>(Material, name);
+			}
+
+			public TextBox Calculator(string name)
+			{
+				return Dialogs.Field<TextBox>(Dialogs.Field<ZalsaNor.CostCalculator>(Material, "costCalculator2"), name);
+			}
+
+			public ListView Costings
+			{
+				get { return Dialogs.Field<ListView>(Material, "lvCostItems"); }
+			}
+
+			public void Click(string button)
+			{
+				Dialogs.Click(button)(Window);
+			}
+
+			// two cost items (2 x 10 and 1 x 4.50), 3 labour hours and 1 travel hour at the default rates (25 and 15)
+			public void EnterCosting()
+			{
+				Calculator("txtItem1").Text = "Cable";
+				Calculator("txtAmount1").Text = "2";
+				Calculator("txtItemCost1").Text = "10";
+				Calculator("txtItem2").Text = "Sockets";
+				Calculator("txtItemCost2").Text = "4.50";
+				Field("txtHoursTotal").Text = "3";
+				Field("txtMileage").Text = "1";
+			}
+		}
+
+		static string Money(double value)
+		{
+			return string.Format("{0:C}", value);
+		}
+
+		static ClientBase.Job SeedQuote(double markup, double vat, double nonVat)
+		{
+			ClientBase.Job job = Seed.Job("Smith");
+			Access.SaveCosting(Seed.Costing(job, 1), false);
+			ClientBase.Quote quote = Seed.Quote(job);
+			quote.AllCostings = 95;
+			quote.MarkupPercent = markup;
+			quote.VatRate = vat;
+			quote.NonVatCosts = nonVat;
+			Access.SaveQuote(quote);
+			return job;
+		}
+
+		[Fact]
+		public void QuoteForAJobIsCostedAndSavedWithTheTotalsItShows()
+		{
+			using (Database db = new Database())
+			{
+				Seed.Job("Smith");
+				using (MainWindow main = new MainWindow())
+				{
+					main.Tab("Jobs");
+					main.ClickRow(0);
+					string[] shown = null;
+					Dialogs.Run(() => main.Get<MenuItem>("mnuAdd").PerformClick(), window =>
+					{
+						Editor quote = new Editor(window);
+						Assert.IsType<RENRAVO.Quote>(window);
+						Assert.Equal("Rewire", quote.Field("txtDescription").Text);
+						quote.EnterCosting();
+						Assert.Equal(Money(24.5), quote.Field("txtAmount").Text);
+						Assert.Equal(Money(75), quote.Field("lblLabCost").Text);
+						Assert.Equal(Money(15), quote.Field("txtTravel").Text);
+						Assert.Equal(Money(114.5), quote.Field("txtTotal").Text);
+
+						quote.Click("Save Costing");
+						Assert.Equal("Cable", quote.Costings.Items.Cast<ListViewItem>().Single().Text);
+						Assert.Equal(Money(114.5), quote.Field("txtAllCosts").Text);
+						Assert.Equal(Money(34.35), quote.Field("txtMarkupCost").Text);
+						Assert.Equal(Money(148.85), quote.Field("txtSubTotal").Text);
+						Assert.Equal(Money(26.05), quote.Field("txtVatTotal").Text);
+						Assert.Equal(Money(174.9), quote.Field("txtQuoteTotal").Text);
+
+						Dialogs.Field<ComboBox>(quote.Material, "cbPaymentMethod").SelectedIndex = 2;
+						quote.Click("Save Quote");
+						shown = new[] { quote.Field("txtAllCosts").Text, quote.Field("txtMarkupCost").Text, quote.Field("txtVatTotal").Text, quote.Field("txtQuoteTotal").Text };
+						quote.Click("Cancel");
+					});
+					DataRow row = db.Query("SELECT * FROM Quotes").Rows.Cast<DataRow>().Single();
+					Assert.Equal(shown, new[] { Money((double)row["allcostings"]), Money((double)row["markupcost"]), Money((double)row["vatcost"]), Money((double)row["quotetotal"]) });
+					Assert.Equal("Credit", row["paymethod"]);
+					Assert.Equal(1, db.Query("SELECT * FROM Costings WHERE item2='Sockets' AND totalcosts=114.5").Rows.Count);
+				}
+			}
+		}
+
+		[Fact]
+		public void SavedQuoteReopensWithItsMarkupVatAndTotalsAndSavesOverItself()
+		{
+			using (Database db = new Database())
+			{
+				SeedQuote(25, 20, 10);
+				using (MainWindow main = new MainWindow())
+				{
+					main.Tab("Quotes");
+					main.ClickRow(0);
+					Dialogs.Run(() => main.Toolbar("+ Quote"), window =>
+					{
+						Editor quote = new Editor(window);
+						Assert.Equal("Cable", quote.Costings.Items.Cast<ListViewItem>().Single().Text);
+						Assert.Equal("25", quote.Field("txtMarkup").Text);
+						Assert.Equal("20", quote.Field("txtVat").Text);
+						Assert.Equal(Money(95), quote.Field("txtAllCosts").Text);
+						Assert.Equal(Money(23.75), quote.Field("txtMarkupCost").Text);
+						Assert.Equal(Money(23.75), quote.Field("txtVatTotal").Text);
+						Assert.Equal(Money(152.5), quote.Field("txtQuoteTotal").Text);
+						Assert.Equal("Incrimental Payments", Dialogs.Field<ComboBox>(quote.Material, "cbPaymentMethod").Text);
+
+						quote.Field("txtNonVat").Text = "20";
+						quote.Click("Save Quote");
+						quote.Click("Cancel");
+					});
+					DataRow row = db.Query("SELECT * FROM Quotes").Rows.Cast<DataRow>().Single();
+					Assert.Equal(162.5, row["quotetotal"]);
+					Assert.Equal("Interim", row["paymethod"]);
+				}
+			}
+		}
+
+		[Fact]
+		public void CostingMistakesAreAnswered()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = Seed.Job("Smith");
+				using (MainWindow main = new MainWindow())
+				{
+					Dialogs.Run(() => new RENRAVO.Quote(job).ShowDialog(),
+						window =>
+						{
+							Editor quote = new Editor(window);
+							quote.Click("Save Costing");
+							quote.Field("txtHoursTotal").Text = "2";
+							quote.Click("Save Costing");
+							quote.Calculator("txtAmount1").Text = "two";
+							Assert.Equal("", quote.Calculator("txtAmount1").Text);
+							quote.Calculator("txtItemCost1").Text = "ten";
+							Assert.Equal("", quote.Calculator("txtItemCost1").Text);
+							quote.Click("Cancel");
+						},
+						Dialogs.Click("OK", "Costing comes to nothing"),
+						Dialogs.Click("OK", "First Cost Item Must Be Entered"),
+						Dialogs.Click("OK", "Only Numbers Allowed"),
+						Dialogs.Click("OK", "Only Numbers Allowed"));
+					Assert.Equal(0, db.Query("SELECT * FROM Costings").Rows.Count);
+				}
+			}
+		}
+
+		[Fact]
+		public void DeleteCostingRemovesTheSelectedOne()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = Seed.Job("Smith");
+				Access.SaveCosting(Seed.Costing(job, 1), false);
+				ClientBase.CostItem second = Seed.Costing(job, 2);
+				second.Item1 = "Paint";
+				Access.SaveCosting(second, false);
+				using (MainWindow main = new MainWindow())
+				{
+					Dialogs.Run(() => new RENRAVO.Quote(job).ShowDialog(),
+						window =>
+						{
+							Editor quote = new Editor(window);
+							Assert.Equal(Money(190), quote.Field("txtAllCosts").Text);
+							quote.Costings.Items[1].Selected = true;
+							Assert.Equal("Paint", quote.Calculator("txtItem1").Text);
+							quote.Click("Delete Costing");
+							Assert.Equal("Cable", quote.Costings.Items.Cast<ListViewItem>().Single().Text);
+							Assert.Equal(Money(95), quote.Field("txtAllCosts").Text);
+							quote.Click("Cancel");
+						},
+						Dialogs.Click("Yes", "Delete this costing?"));
+					Assert.Equal("Cable", db.Query("SELECT item1 FROM Costings").Rows.Cast<DataRow>().Single()[0]);
+				}
+			}
+		}
+
+		[Fact]
+		public void PrintIsRefusedBeforeTheQuoteIsSavedAndCancelClosesTheWindow()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = Seed.Job("Smith");
+				using (MainWindow main = new MainWindow())
+				{
+					Dialogs.Run(() => new RENRAVO.Quote(job).ShowDialog(),
+						window =>
+						{
+							new Editor(window).Click("Print");
+							new Editor(window).Click("Cancel");
+							// what ends the window's dialog: on Mono, hiding it alone does not
+							Assert.Equal(DialogResult.Cancel, window.DialogResult);
+						},
+						Dialogs.Click("OK", "Please Save The Quote Before Printing it"));
+				}
+			}
+		}
+
+		[Fact]
+		public void ChangedRatesAndMarkupAreRememberedForTheNextQuote()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = Seed.Job("Smith");
+				using (MainWindow main = new MainWindow())
+				{
+					Dialogs.Run(() => new RENRAVO.Quote(job).ShowDialog(), window =>
+					{
+						Editor quote = new Editor(window);
+						Assert.Equal("25", quote.Field("txtHoursPay").Text);
+						quote.Field("txtHoursPay").Text = "40";
+						quote.Field("txtCostPM").Text = "18";
+						quote.Field("txtMarkup").Text = "35";
+						quote.Click("Cancel");
+					});
+					ApplicationSettings settings = ApplicationSettings.Get();
+					Assert.Equal(new[] { 40.0, 18, 35 }, new[] { settings.StandardPayPerHour, settings.TravelHoursPay, settings.MarkUP });
+
+					Dialogs.Run(() => new RENRAVO.Quote(job).ShowDialog(), window =>
+					{
+						Editor quote = new Editor(window);
+						Assert.Equal(new[] { "40", "18", "35" }, new[] { quote.Field("txtHoursPay").Text, quote.Field("txtCostPM").Text, quote.Field("txtMarkup").Text });
+						quote.Click("Cancel");
+					});
+				}
+			}
+		}
+
+		[Fact]
+		public void InvoiceFromAQuoteCopiesItsCostingsAndReopensAsSaved()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = SeedQuote(25, 20, 10);
+				using (MainWindow main = new MainWindow())
+				{
+					main.Tab("Quotes");
+					main.ClickRow(0);
+					Dialogs.Run(() => main.Get<MenuItem>("mnuAdd").PerformClick(), window =>
+					{
+						Editor invoice = new Editor(window);
+						Assert.IsType<RENRAVO.Invoice>(window);
+						Assert.Equal("Save Invoice", invoice.Material.btnSaveQuote.Text);
+						Assert.Equal("Cable", invoice.Costings.Items.Cast<ListViewItem>().Single().Text);
+						Assert.Equal(Money(152.5), invoice.Field("txtQuoteTotal").Text);
+						invoice.Click("Save Invoice");
+						invoice.Click("Cancel");
+					});
+					DataRow row = db.Query("SELECT * FROM Invoices").Rows.Cast<DataRow>().Single();
+					Assert.Equal(152.5, row["quotetotal"]);
+					Assert.Equal(job.JobID, Convert.ToInt32(db.Query("SELECT jobid FROM InvoiceCostings WHERE item1='Cable' AND totalcosts=95").Rows.Cast<DataRow>().Single()[0]));
+
+					main.Tab("Invoices");
+					main.ClickRow(0);
+					Dialogs.Run(() => main.Toolbar("+ Invoice"), window =>
+					{
+						Editor invoice = new Editor(window);
+						Assert.Equal("Cable", invoice.Costings.Items.Cast<ListViewItem>().Single().Text);
+						Assert.Equal("25", invoice.Field("txtMarkup").Text);
+						Assert.Equal(Money(152.5), invoice.Field("txtQuoteTotal").Text);
+						invoice.Click("Cancel");
+					});
+				}
+			}
+		}
+
+		[Fact]
+		public void DeleteQuoteTakesItsCostingsAndInvoice()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = SeedQuote(30, 17.5, 0);
+				ClientBase.Invoice invoice = new ClientBase.Invoice();
+				invoice.Job = job;
+				Access.SaveInvoice(invoice);
+				using (MainWindow main = new MainWindow())
+				{
+					main.Tab("Quotes");
+					main.ClickRow(0);
+					Dialogs.Run(() => main.Get<MenuItem>("mnuGoto").PerformClick(),
+						Dialogs.Click("Yes", "Confirm Delete Quote For Customer Smith"),
+						Dialogs.Click("OK", "Quote Deleted!"));
+					Assert.Equal("Records Returned: 0", main.Status);
+					foreach (string table in new[] { "Quotes", "Costings", "Invoices" })
+						Assert.Equal(0, db.Query("SELECT * FROM " + table).Rows.Count);
+				}
+			}
+		}
+
+		[Fact]
+		public void DeleteInvoiceTakesItsCostings()
+		{
+			using (Database db = new Database())
+			{
+				ClientBase.Job job = SeedQuote(30, 17.5, 0);
+				ClientBase.Invoice invoice = new ClientBase.Invoice();
+				invoice.Job = job;
+				invoice.CustomerName = "Smith";
+				invoice.Day = 5;
+				invoice.Month = 4;
+				invoice.Year = 2005;
+				Access.SaveInvoice(invoice);
+				Access.SaveCosting(Seed.Costing(job, 1), true);
+				using (MainWindow main = new MainWindow())
+				{
+					main.Tab("Invoices");
+					main.ClickRow(0);
+					Dialogs.Run(() => main.Get<MenuItem>("mnuGoto").PerformClick(),
+						Dialogs.Click("Yes", "Confirm Delete Invoice For Customer Smith"),
+						Dialogs.Click("OK", "Invoice Deleted!"));
+					Assert.Equal(0, db.Query("SELECT * FROM Invoices").Rows.Count);
+					Assert.Equal(0, db.Query("SELECT * FROM InvoiceCostings").Rows.Count);
+					Assert.Equal(1, db.Query("SELECT * FROM Quotes").Rows.Count);
+				}
+			}
+		}
+	}
+}

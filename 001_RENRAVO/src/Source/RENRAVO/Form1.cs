@@ -2106,7 +2106,7 @@ namespace RENRAVO
 
 			if(DialogResult.OK==p.ShowDialog())
 			{
-				lblCompany.Text=aps.Company;
+				lblCompany.Text=IO.Data.ApplicationSettings.Get().Company;
 			}
 		}
 
@@ -2128,11 +2128,11 @@ namespace RENRAVO
 		private void AutoBackup()
 		{
 			string path;
-			path=(Application.StartupPath+ "\\ts.mdb");
+			path=Path.Combine(Application.StartupPath, "ts.mdb");
 
 
 			string SpecialPath =  Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-			SpecialPath +=  "\\cbackup.mdb";
+			SpecialPath = Path.Combine(SpecialPath, "cbackup.mdb");
 			File.Copy(path, SpecialPath, true);
 		}
 
@@ -2143,10 +2143,10 @@ namespace RENRAVO
 			if(fb.ShowDialog()== DialogResult.OK)
 			{
 				string path;
-				path=(Application.StartupPath+ "\\ts.mdb");
+				path=Path.Combine(Application.StartupPath, "ts.mdb");
 
 
-				string newpath = fb.SelectedPath + "\\cbackup.mdb";
+				string newpath = Path.Combine(fb.SelectedPath, "cbackup.mdb");
 
 				if(File.Exists(newpath))
 				{

@@ -170,55 +170,46 @@ namespace System.Data.OleDb
         public int ExecuteNonQuery()
         {
             using (SqliteCommand command = Prepare())
-            {
-                try
-                {
-                    return command.ExecuteNonQuery();
-                }
-                catch (SqliteException ex)
-                {
-                    throw new OleDbException(ex.Message, ex);
-                }
-            }
+                return Run(command.ExecuteNonQuery);
         }
 
         public object ExecuteScalar()
         {
             using (SqliteCommand command = Prepare())
-            {
-                try
-                {
-                    return command.ExecuteScalar();
-                }
-                catch (SqliteException ex)
-                {
-                    throw new OleDbException(ex.Message, ex);
-                }
-            }
+                return Run(command.ExecuteScalar);
         }
 
         // the results are read whole, so that no statement stays open on the connection
         public OleDbDataReader ExecuteReader()
         {
             using (SqliteCommand command = Prepare())
+                return Run(() => Read(command));
+        }
+
+        private static OleDbDataReader Read(SqliteCommand command)
+        {
+            using (SqliteDataReader reader = command.ExecuteReader())
             {
-                try
+                List<DataTable> results = new List<DataTable>();
+                do
                 {
-                    using (SqliteDataReader reader = command.ExecuteReader())
-                    {
-                        List<DataTable> results = new List<DataTable>();
-                        do
-                        {
-                            if (reader.FieldCount > 0)
-                                results.Add(Load(reader));
-                        } while (reader.NextResult());
-                        return new OleDbDataReader(results, reader.RecordsAffected);
-                    }
-                }
-                catch (SqliteException ex)
-                {
-                    throw new OleDbException(ex.Message, ex);
-                }
+                    if (reader.FieldCount > 0)
+                        results.Add(Load(reader));
+                } while (reader.NextResult());
+                return new OleDbDataReader(results, reader.RecordsAffected);
+            }
+        }
+
+        // SQLite's errors are the provider's
+        private static T Run<T>(Func<T> work)
+        {
+            try
+            {
+                return work();
+            }
+            catch (SqliteException ex)
+            {
+                throw new OleDbException(ex.Message, ex);
             }
         }
 

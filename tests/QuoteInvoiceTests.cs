@@ -286,6 +286,14 @@ namespace Tests
 					Assert.Equal(152.5, row["quotetotal"]);
 					Assert.Equal(job.JobID, Convert.ToInt32(db.Query("SELECT jobid FROM InvoiceCostings WHERE item1='Cable' AND totalcosts=95").Rows.Cast<DataRow>().Single()[0]));
 
+					// the quote has its invoice now: Invoice opens that one
+					main.ClickRow(0);
+					Dialogs.Run(() => main.Get<MenuItem>("mnuAdd").PerformClick(), window =>
+					{
+						Assert.Equal(Convert.ToInt32(row["invoiceid"]), new Editor(window).Material.InvoiceID);
+						new Editor(window).Click("Cancel");
+					});
+
 					main.Tab("Invoices");
 					main.ClickRow(0);
 					Dialogs.Run(() => main.Toolbar("+ Invoice"), window =>

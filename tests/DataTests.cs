@@ -78,6 +78,10 @@ namespace Tests
 				Assert.Equal(200, saved.QuoteTotal);
 				Assert.Equal(4, saved.Day);
 				Assert.Equal(job.Customer.ID, saved.Job.Customer.ID);
+				Assert.Equal(new DateTime(2005, 6, 4), saved.ValidTill);
+
+				// the quote as read back saves over itself with its validity kept
+				Access.SaveQuote(saved);
 				Assert.Equal((short)6, Access.GetDataSet("SELECT * FROM Quotes", "Quotes").Tables[0].Rows[0]["validtomonth"]);
 			}
 		}
@@ -121,6 +125,7 @@ namespace Tests
 				Assert.True(Access.SaveCosting(Seed.Costing(job, 2), isInvoice));
 
 				costing.Item1 = "Cable, 2.5mm";
+				costing.HourlyRate = 30;
 				costing.TotalCost = 120;
 				Assert.True(Access.SaveCosting(costing, isInvoice));
 				DataTable rows = Access.GetDataSet("SELECT * FROM " + table + " WHERE costindex=1", table).Tables[0];
@@ -128,11 +133,39 @@ namespace Tests
 				CostItem saved = Access.GetCostingFromRow(rows.Rows[0]);
 				Assert.Equal("Cable, 2.5mm", saved.Item1);
 				Assert.Equal(120, saved.TotalCost);
+				Assert.Equal(30, saved.HourlyRate);
 				Assert.Equal(0, saved.TravelCost);
 
 				Assert.True(Access.DeleteCosting(costing, isInvoice));
 				Assert.Equal(1, db.Query("SELECT * FROM " + table).Rows.Count);
 				Assert.False(Access.DeleteCosting(costing, isInvoice));
+			}
+		}
+
+		[Fact]
+		public void UpdateRefusedByTheDatabaseIsNotTakenAsSavedNorMakesASecondRow()
+		{
+			using (Database db = new Database())
+			{
+				Job job = Seed.Job("Smith");
+				Quote quote = Seed.Quote(job);
+				quote.QuoteID = Access.SaveQuote(quote);
+				Invoice invoice = new Invoice();
+				invoice.Job = job;
+				Access.SaveInvoice(invoice);
+				CostItem costing = Seed.Costing(job, 1);
+				Access.SaveCosting(costing, false);
+				string[] tables = { "Customers", "Jobs", "Quotes", "Invoices", "Costings" };
+				foreach (string table in tables)
+					db.Execute("CREATE TRIGGER refuse" + table + " BEFORE UPDATE ON " + table + " BEGIN SELECT RAISE(ABORT, 'database is locked'); END");
+
+				Assert.False(Access.SaveCustomer(job.Customer));
+				Assert.False(Access.SaveJob(job));
+				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveQuote(quote));
+				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveInvoice(invoice));
+				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveCosting(costing, false));
+				foreach (string table in tables)
+					Assert.Equal(1, db.Query("SELECT * FROM " + table).Rows.Count);
 			}
 		}
 

@@ -60,6 +60,8 @@ namespace IO.Data
                 }
                 catch (Exception ex)
                 {
+                    mySqlConnection.Close();
+                    return false;
                 }
                 mySqlConnection.Close();
                 return true;
@@ -130,6 +132,7 @@ namespace IO.Data
             {
                 mySqlConnection.Close();
                 str = "UPDATE " + tableToLookUp + " Set labourhours=" + Costing.LabourHours
+                      + ", hourlyrate=" + Costing.HourlyRate
                       + ", item1=?, item2=?"
                       + ", item3=?, item4=?"
                       + ", labourcost=" + Costing.LabourCost + ", itemcost1=" + Costing.ItemCost1
@@ -161,7 +164,8 @@ namespace IO.Data
                 }
                 catch (Exception ex)
                 {
-                    return (false);
+                    mySqlConnection.Close();
+                    throw;
                 }
                 mySqlConnection.Close();
                 return (true);
@@ -219,6 +223,8 @@ namespace IO.Data
             }
             catch (Exception ex)
             {
+                mySqlConnection.Close();
+                throw;
             }
             mySqlConnection.Close();
             return false;
@@ -275,6 +281,8 @@ namespace IO.Data
             }
             catch (Exception ex)
             {
+                mySqlConnection.Close();
+                throw;
             }
             mySqlConnection.Close();
             return returnval;
@@ -458,6 +466,8 @@ namespace IO.Data
                 }
                 catch (Exception ex)
                 {
+                    mySqlConnection.Close();
+                    return false;
                 }
                 mySqlConnection.Close();
                 UpdateJob(Customer);
@@ -649,6 +659,7 @@ namespace IO.Data
             Quote.VatCost = (double)drow["vatcost"];
             Quote.VatRate = (double)drow["vatrate"];
             Quote.Year = (int)drow["_year"];
+            Quote.ValidTill = new DateTime((short)drow["validtoyear"], (short)drow["validtomonth"], (short)drow["validtoday"]);
 
             return Quote;
         }
@@ -696,6 +707,7 @@ namespace IO.Data
             Quote.VatCost = (double)drow["vatcost"];
             Quote.VatRate = (double)drow["vatrate"];
             Quote.Year = (int)drow["_year"];
+            Quote.ValidTill = new DateTime((short)drow["validtoyear"], (short)drow["validtomonth"], (short)drow["validtoday"]);
 
             return Quote;
         }

@@ -44,14 +44,15 @@ namespace Tests
 				Dialogs.Click(button)(Window);
 			}
 
-			// two cost items (2 x 10 and 1 x 4.50), 3 labour hours and 1 travel hour at the default rates (25 and 15)
+			// two cost items (2 x 10 and 1 x 4.50), 3 labour hours and 1 travel hour at the default rates (25 and 15);
+			// the first amount is changed last of the items
 			public void EnterCosting()
 			{
 				Calculator("txtItem1").Text = "Cable";
-				Calculator("txtAmount1").Text = "2";
 				Calculator("txtItemCost1").Text = "10";
 				Calculator("txtItem2").Text = "Sockets";
 				Calculator("txtItemCost2").Text = "4.50";
+				Calculator("txtAmount1").Text = "2";
 				Field("txtHoursTotal").Text = "3";
 				Field("txtMileage").Text = "1";
 			}
@@ -96,6 +97,9 @@ namespace Tests
 						Assert.Equal(Money(75), quote.Field("lblLabCost").Text);
 						Assert.Equal(Money(15), quote.Field("txtTravel").Text);
 						Assert.Equal(Money(114.5), quote.Field("txtTotal").Text);
+						ZalsaNor.CostCalculator calculator = Dialogs.Field<ZalsaNor.CostCalculator>(quote.Material, "costCalculator2");
+						Assert.Equal(new[] { 24.5, 20, 2, 10 }, new[] { calculator.TotalCosts, calculator.TotalCost1, calculator.Amount1, calculator.ItemCost1 });
+						Assert.Equal("Sockets", calculator.Item2);
 
 						quote.Click("Save Costing");
 						Assert.Equal("Cable", quote.Costings.Items.Cast<ListViewItem>().Single().Text);
@@ -140,6 +144,17 @@ namespace Tests
 						Assert.Equal(Money(152.5), quote.Field("txtQuoteTotal").Text);
 						Assert.Equal("Incrimental Payments", Dialogs.Field<ComboBox>(quote.Material, "cbPaymentMethod").Text);
 
+						// markup and VAT boxes left empty, and a non-VAT cost begun as ".5", count as none, and the quote saves so
+						quote.Field("txtMarkup").Text = "";
+						quote.Field("txtVat").Text = "";
+						quote.Field("txtNonVat").Text = ".";
+						Assert.Equal(Money(95), quote.Field("txtQuoteTotal").Text);
+						quote.Click("Save Quote");
+						DataRow saved = db.Query("SELECT * FROM Quotes").Rows[0];
+						Assert.Equal(new object[] { 95.0, 0.0, 0.0, 0.0 }, new[] { saved["quotetotal"], saved["markuppercent"], saved["vatrate"], saved["nonvatcosts"] });
+
+						quote.Field("txtMarkup").Text = "25";
+						quote.Field("txtVat").Text = "20";
 						quote.Field("txtNonVat").Text = "20";
 						quote.Click("Save Quote");
 						quote.Click("Cancel");
@@ -170,12 +185,21 @@ namespace Tests
 							Assert.Equal("", quote.Calculator("txtAmount1").Text);
 							quote.Calculator("txtItemCost1").Text = "ten";
 							Assert.Equal("", quote.Calculator("txtItemCost1").Text);
+							// a travel rate that is not a number costs no travel
+							quote.Field("txtCostPM").Text = "ten";
+							Assert.Equal("0", quote.Field("txtTravel").Text);
+							// hours before an hourly rate: the hours are cleared, the VAT rate stays
+							string vat = quote.Field("txtVat").Text;
+							quote.Field("txtHoursPay").Text = "";
+							quote.Field("txtHoursTotal").Text = "4";
+							Assert.Equal(new[] { "", vat }, new[] { quote.Field("txtHoursTotal").Text, quote.Field("txtVat").Text });
 							quote.Click("Cancel");
 						},
 						Dialogs.Click("OK", "Costing comes to nothing"),
 						Dialogs.Click("OK", "First Cost Item Must Be Entered"),
 						Dialogs.Click("OK", "Only Numbers Allowed"),
-						Dialogs.Click("OK", "Only Numbers Allowed"));
+						Dialogs.Click("OK", "Only Numbers Allowed"),
+						Dialogs.Click("OK", "Please enter cost per hour first."));
 					Assert.Equal(0, db.Query("SELECT * FROM Costings").Rows.Count);
 				}
 			}
@@ -302,8 +326,16 @@ namespace Tests
 						Assert.Equal("Cable", invoice.Costings.Items.Cast<ListViewItem>().Single().Text);
 						Assert.Equal("25", invoice.Field("txtMarkup").Text);
 						Assert.Equal(Money(152.5), invoice.Field("txtQuoteTotal").Text);
+
+						// markup, VAT and non-VAT boxes left empty count as none, and the invoice saves so
+						invoice.Field("txtMarkup").Text = "";
+						invoice.Field("txtVat").Text = "";
+						invoice.Field("txtNonVat").Text = "";
+						invoice.Click("Save Invoice");
 						invoice.Click("Cancel");
 					});
+					row = db.Query("SELECT * FROM Invoices").Rows.Cast<DataRow>().Single();
+					Assert.Equal(new object[] { 95.0, 0.0, 0.0, 0.0 }, new[] { row["quotetotal"], row["markuppercent"], row["vatrate"], row["nonvatcosts"] });
 				}
 			}
 		}

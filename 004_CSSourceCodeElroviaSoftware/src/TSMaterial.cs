@@ -1112,7 +1112,7 @@ namespace ZalsaNor
 			}
 			double totalCost = labCost + amount;
 			double trHours = 0;
-			if(txtMileage.Text.Trim() !="" && txtCostPM.Text.Trim()!="" && TSLogic.IsNumeric(txtMileage.Text.Trim()))
+			if(txtMileage.Text.Trim() !="" && txtCostPM.Text.Trim()!="" && TSLogic.IsNumeric(txtMileage.Text.Trim()) && TSLogic.IsNumeric(txtCostPM.Text.Trim()))
 			{
 				trHours = double.Parse(txtMileage.Text.Trim()) * double.Parse(txtCostPM.Text.Trim());
 			}
@@ -1126,7 +1126,7 @@ namespace ZalsaNor
 			if(txtHoursPay.Text.Trim() ==""){
 				txtHoursPay.Text = "0";
 				MessageBox.Show("Please enter cost per hour first.","Please enter cost per hour first.",MessageBoxButtons.OK,MessageBoxIcon.Information);
-				txtVat.Text = "";
+				txtHoursTotal.Text = "";
 				txtHoursPay.Focus();
 			}
 
@@ -1593,7 +1593,7 @@ namespace ZalsaNor
 			qtotal +=double.Parse(txtVatTotal.Text.Trim(),ns);
 
 			double nonVat = 0;
-			if(txtNonVat.Text !="")
+			if(txtNonVat.Text !="" && TSLogic.IsNumeric(txtNonVat.Text.Replace(RegionInfo.CurrentRegion.CurrencySymbol,"")))
 			{
 				nonVat = double.Parse(txtNonVat.Text,ns);
 			}
@@ -1691,9 +1691,11 @@ namespace ZalsaNor
 			
 			i.MarkupCost = double.Parse(txtMarkupCost.Text,ns);
 
+			if(TSLogic.IsNumeric(txtMarkup.Text.Trim()))
 			i.MarkupPercent = double.Parse(txtMarkup.Text,ns);
 
 			i.Month = dateTimePicker1.Value.Month;
+			if(TSLogic.IsNumeric(txtNonVat.Text.Replace(RegionInfo.CurrentRegion.CurrencySymbol,"")))
 			i.NonVatCosts = double.Parse(txtNonVat.Text,ns);
 
 			
@@ -1727,6 +1729,7 @@ namespace ZalsaNor
 
 			i.VatCost = double.Parse(txtVatTotal.Text,ns);
 
+			if(TSLogic.IsNumeric(txtVat.Text.Trim()))
 			i.VatRate = double.Parse(txtVat.Text);
 
 			i.Year = dateTimePicker1.Value.Year;
@@ -1758,11 +1761,12 @@ namespace ZalsaNor
 			q.CustomerName = lblCustomer.Text;
 			q.Day = dateTimePicker1.Value.Day;
 			q.MarkupCost = double.Parse(txtMarkupCost.Text,ns);
+			if(TSLogic.IsNumeric(txtMarkup.Text.Trim()))
 			q.MarkupPercent = double.Parse(txtMarkup.Text,ns);
 			q.Month = dateTimePicker1.Value.Month;
 			q.ValidTill = dtValidTill.Value;
 			
-			if(txtNonVat.Text.Trim()!="" && txtNonVat.Text!="0")
+			if(txtNonVat.Text.Trim()!="" && txtNonVat.Text!="0" && TSLogic.IsNumeric(txtNonVat.Text.Replace(RegionInfo.CurrentRegion.CurrencySymbol,"")))
 			{
 				q.NonVatCosts = double.Parse(txtNonVat.Text.Trim(),ns);
 			}
@@ -1771,6 +1775,7 @@ namespace ZalsaNor
 			q.SiteAddress = lblSiteAddress.Text;
 			
 			q.VatCost = double.Parse(txtVatTotal.Text,ns);
+			if(TSLogic.IsNumeric(txtVat.Text.Trim()))
 			q.VatRate = double.Parse(txtVat.Text,ns);
 			q.Year = dateTimePicker1.Value.Year;
 			q.Description = txtDescription.Text;

@@ -717,6 +717,10 @@ namespace ZalsaNor
 			ci.Amount2 = dA[1];
 			ci.Amount3 = dA[2];
 			ci.Amount4 = dA[3];
+			this.amount1 = dA[0];
+			this.amount2 = dA[1];
+			this.amount3 = dA[2];
+			this.amount4 = dA[3];
 
 			double[] iA = new double[4];
 			iA[0] = 0;
@@ -745,6 +749,10 @@ namespace ZalsaNor
 			ci.ItemCost2 = iA[1];
 			ci.ItemCost3 = iA[2];
 			ci.ItemCost4 = iA[3];
+			this.itemcost1 = iA[0];
+			this.itemcost2 = iA[1];
+			this.itemcost3 = iA[2];
+			this.itemcost4 = iA[3];
 
 			double[] tA = new double[4];
 
@@ -766,6 +774,11 @@ namespace ZalsaNor
 			this.txttot3.Text = string.Format("{0:C}",tA[2]);
 			ci.TotalCost4 = tA[3];
 			this.txttot4.Text = string.Format("{0:C}",tA[3]);
+			this.totalcost1 = tA[0];
+			this.totalcost2 = tA[1];
+			this.totalcost3 = tA[2];
+			this.totalcost4 = tA[3];
+			this.totalcosts = ci.TotalCosts;
 
 			double total_costs = tA[0]+
 								  tA[1]+
@@ -788,6 +801,10 @@ namespace ZalsaNor
 			ci.Item4 = this.txtItem4.Text;
 			this.toolTip1.SetToolTip(this.txtItem4,
 				"Total Cost ="+string.Format("{0:C}",ci.TotalCost4));
+			this.item1 = ci.Item1;
+			this.item2 = ci.Item2;
+			this.item3 = ci.Item3;
+			this.item4 = ci.Item4;
 
 			on_TotalChange(this);
 			return total_costs;
@@ -804,6 +821,7 @@ namespace ZalsaNor
 				tb.Text = "";
 				MessageBox.Show("Only Numbers Allowed","Only Numbers Allowed",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 			}
+			GetTotals();
 
 		}
 

@@ -193,6 +193,14 @@ namespace Tests
 							quote.Field("txtHoursPay").Text = "";
 							quote.Field("txtHoursTotal").Text = "4";
 							Assert.Equal(new[] { "", vat }, new[] { quote.Field("txtHoursTotal").Text, quote.Field("txtVat").Text });
+							// a rate, hours and travel hours that are not numbers are saved as none
+							quote.Calculator("txtItem1").Text = "Cable";
+							quote.Calculator("txtAmount1").Text = "1";
+							quote.Calculator("txtItemCost1").Text = "10";
+							quote.Field("txtHoursPay").Text = "ten";
+							quote.Field("txtHoursTotal").Text = "three";
+							quote.Field("txtMileage").Text = "one";
+							quote.Click("Save Costing");
 							quote.Click("Cancel");
 						},
 						Dialogs.Click("OK", "Costing comes to nothing"),
@@ -200,7 +208,8 @@ namespace Tests
 						Dialogs.Click("OK", "Only Numbers Allowed"),
 						Dialogs.Click("OK", "Only Numbers Allowed"),
 						Dialogs.Click("OK", "Please enter cost per hour first."));
-					Assert.Equal(0, db.Query("SELECT * FROM Costings").Rows.Count);
+					DataRow costing = db.Query("SELECT * FROM Costings").Rows.Cast<DataRow>().Single();
+					Assert.Equal(new object[] { 10.0, 0.0, 0.0, 0.0 }, new[] { costing["totalcosts"], costing["hourlyrate"], costing["labourhours"], costing["traveltime"] });
 				}
 			}
 		}

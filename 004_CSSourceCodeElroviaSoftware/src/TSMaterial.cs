@@ -1213,6 +1213,7 @@ namespace ZalsaNor
 				costeitem.CostIndex= GetNewestIndex()+1;
 			}
 
+			if(TSLogic.IsNumeric(txtHoursPay.Text.Trim()))
 			costeitem.HourlyRate = double.Parse(txtHoursPay.Text);
 			costeitem.JobID = jobid;
 			costeitem.Amount1 = pci.Amount1;
@@ -1238,7 +1239,7 @@ namespace ZalsaNor
 				costeitem.LabourCost = double.Parse(lblLabCost.Text,ns);
 			}
 
-			if(txtHoursTotal.Text.Trim()!="")
+			if(txtHoursTotal.Text.Trim()!="" && TSLogic.IsNumeric(txtHoursTotal.Text.Trim()))
 			{
 				costeitem.LabourHours = double.Parse(txtHoursTotal.Text);
 			}
@@ -1268,7 +1269,7 @@ namespace ZalsaNor
 			catch(Exception)
 			{
 			}
-			if(txtMileage.Text.Trim()!="")
+			if(txtMileage.Text.Trim()!="" && TSLogic.IsNumeric(txtMileage.Text.Trim()))
 			{
 				costeitem.TravelHours = double.Parse(txtMileage.Text);
 			}

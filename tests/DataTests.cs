@@ -143,11 +143,12 @@ namespace Tests
 		}
 
 		[Fact]
-		public void UpdateRefusedByTheDatabaseIsNotTakenAsSavedNorMakesASecondRow()
+		public void SaveRefusedByTheDatabaseIsNotTakenAsSavedNorMakesASecondRow()
 		{
 			using (Database db = new Database())
 			{
 				Job job = Seed.Job("Smith");
+				Job other = Seed.Job("Jones");
 				Quote quote = Seed.Quote(job);
 				quote.QuoteID = Access.SaveQuote(quote);
 				Invoice invoice = new Invoice();
@@ -158,14 +159,21 @@ namespace Tests
 				string[] tables = { "Customers", "Jobs", "Quotes", "Invoices", "Costings" };
 				foreach (string table in tables)
 					db.Execute("CREATE TRIGGER refuse" + table + " BEFORE UPDATE ON " + table + " BEGIN SELECT RAISE(ABORT, 'database is locked'); END");
+				foreach (string table in new[] { "Quotes", "Invoices", "Costings" })
+					db.Execute("CREATE TRIGGER refuseNew" + table + " BEFORE INSERT ON " + table + " BEGIN SELECT RAISE(ABORT, 'database is locked'); END");
 
 				Assert.False(Access.SaveCustomer(job.Customer));
 				Assert.False(Access.SaveJob(job));
 				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveQuote(quote));
 				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveInvoice(invoice));
 				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveCosting(costing, false));
+				// a new quote, invoice or costing the database refuses is not taken for saved either
+				invoice.Job = other;
+				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveQuote(Seed.Quote(other)));
+				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveInvoice(invoice));
+				Assert.ThrowsAny<System.Data.Common.DbException>(() => Access.SaveCosting(Seed.Costing(other, 1), false));
 				foreach (string table in tables)
-					Assert.Equal(1, db.Query("SELECT * FROM " + table).Rows.Count);
+					Assert.Equal(table == "Customers" || table == "Jobs" ? 2 : 1, db.Query("SELECT * FROM " + table).Rows.Count);
 			}
 		}
 

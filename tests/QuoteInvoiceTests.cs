@@ -151,6 +151,8 @@ namespace Tests
 						Assert.Equal(Money(95), quote.Field("txtQuoteTotal").Text);
 						quote.Click("Save Quote");
 						DataRow saved = db.Query("SELECT * FROM Quotes").Rows[0];
+						// the quote keeps its id, as printed
+						Assert.Equal(Convert.ToInt32(saved["quoteid"]), quote.Material.QuoteID);
 						Assert.Equal(new object[] { 95.0, 0.0, 0.0, 0.0 }, new[] { saved["quotetotal"], saved["markuppercent"], saved["vatrate"], saved["nonvatcosts"] });
 
 						quote.Field("txtMarkup").Text = "25";

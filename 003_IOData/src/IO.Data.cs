@@ -328,6 +328,8 @@ namespace IO.Data
             }
             catch (Exception ex)
             {
+                mySqlConnection.Close();
+                throw;
             }
             mySqlConnection.Close();
             return returnval;
@@ -336,7 +338,8 @@ namespace IO.Data
         {
             if (UpdateQuote(Quote))
             {
-                return(Quote.QuoteID);
+                System.Data.DataSet saved = Access.GetDataSet("SELECT quoteid FROM Quotes WHERE jobid=" + Quote.Job.JobID, "Quotes");
+                return((int)saved.Tables[0].Rows[0]["quoteid"]);
             }
 
             OleDbConnection mySqlConnection = new OleDbConnection();
@@ -374,6 +377,8 @@ namespace IO.Data
             }
             catch (Exception ex)
             {
+                mySqlConnection.Close();
+                throw;
             }
             mySqlConnection.Close();
             return (qtid);
@@ -426,6 +431,8 @@ namespace IO.Data
             }
             catch (OleDbException ex)
             {
+                mySqlConnection.Close();
+                throw;
             }
             mySqlConnection.Close();
             return false;

@@ -75,7 +75,7 @@ namespace Tests
 		{
 			using (Database db = new Database())
 			{
-				Seed.Job("Smith");
+				IO.Data.Access.SaveQuote(Seed.Quote(Seed.Job("Smith")));
 				Seed.Customer("Jones");
 				using (MainWindow main = new MainWindow())
 				{
@@ -88,6 +88,7 @@ namespace Tests
 						Dialogs.Click("OK", "Customer Smith Deleted!"));
 					Assert.Equal("Jones", main.List.Rows.Cast<DataRow>().Single()["SurName"]);
 					Assert.Equal(0, db.Query("SELECT * FROM Jobs").Rows.Count);
+					Assert.Equal(0, db.Query("SELECT * FROM Quotes").Rows.Count);
 				}
 			}
 		}

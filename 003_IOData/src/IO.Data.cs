@@ -612,6 +612,8 @@ namespace IO.Data
             if (mySqlCommand.ExecuteNonQuery() > 0)
             {
                 mySqlConnection.Close();
+                foreach (DataRow Row in GetDataSet("SELECT * FROM Jobs WHERE custid=" + Customer.ID, "Jobs").Tables[0].Rows)
+                    DeleteJob(GetJobFromRow(Row));
                 mySqlCommand.CommandText = "DELETE * FROM Jobs WHERE custid=" + Customer.ID;
                 mySqlConnection.Open();
                 mySqlCommand.ExecuteNonQuery();

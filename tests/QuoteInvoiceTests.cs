@@ -144,7 +144,7 @@ namespace Tests
 						Assert.Equal(Money(152.5), quote.Field("txtQuoteTotal").Text);
 						Assert.Equal("Incrimental Payments", Dialogs.Field<ComboBox>(quote.Material, "cbPaymentMethod").Text);
 
-						// markup and VAT boxes left empty, and a non-VAT cost begun as ".5", count as none, and the quote saves so
+						// markup and VAT boxes left empty, and a non-VAT cost half typed ("." on the way to ".5"), count as none, and the quote saves so
 						quote.Field("txtMarkup").Text = "";
 						quote.Field("txtVat").Text = "";
 						quote.Field("txtNonVat").Text = ".";

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	// jobs 2-9 and 22: the lists, the filter bar, the row info and context menu, the Customer and Job dialogs
+	// the lists, the filter bar, the row info and context menu, the Customer and Job dialogs
 	public class CustomerJobTests
 	{
 		static void Type(Form dialog, string field, string text)

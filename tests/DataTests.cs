@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// job 24: IO.Data.Access as the program calls it, on a fresh database made from the schema
+	// IO.Data.Access as the program calls it, on a fresh database made from the schema
 	public class DataTests
 	{
 		[Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-	// jobs 17-21 and 25: preferences, backup, auto-backup, calculator, show me how, themes
+	// preferences, backup, auto-backup, calculator, show me how, themes
 	public class MenuTests
 	{
 		static void Menu(MainWindow main, string item)

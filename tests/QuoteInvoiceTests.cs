@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// jobs 10-16 and 23: the Quote and Invoice windows around TSMaterial, the costing, Form1's deletes
+	// the Quote and Invoice windows around TSMaterial, the costing, Form1's deletes
 	public class QuoteInvoiceTests
 	{
 		/// <summary>

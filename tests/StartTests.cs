@@ -6,7 +6,7 @@ namespace Tests
 {
 	public class StartTests
 	{
-		// job 1: the Nagger at every start; the trial ended on 2005-06-13, so the list is hidden
+		// the Nagger at every start; the trial ended on 2005-06-13, so the list is hidden
 		[Fact]
 		public void StartShowsTheNaggerThenTheMainWindowWithTheListHidden()
 		{

@@ -40,8 +40,7 @@ namespace IO.Data {
                 // only allow the types that make up the settings
                 bf.Binder = new SettingsBinder();
                 // deserialize the filestream and cast to an ApplicationSettings type
-                object returnobj = (object) bf.Deserialize(fs);
-                config = (ApplicationSettings) returnobj;
+                config = (ApplicationSettings) bf.Deserialize(fs);
                 // close the filestream
                 fs.Close();
             }

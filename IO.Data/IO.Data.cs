@@ -84,7 +84,7 @@ namespace IO.Data
             param[6] = new OleDbParameter("@Year", OleDbType.Numeric);
             param[6].Value = Job.Date.Year;
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < param.Length; i++)
             {
                 mySqlCommand.Parameters.Add(param[i]);
             }
@@ -116,8 +116,6 @@ namespace IO.Data
             OleDbConnection mySqlConnection = new OleDbConnection();
             mySqlConnection.ConnectionString = scon;
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
-            OleDbDataAdapter mySqlAdapter = new OleDbDataAdapter();
-            System.Data.DataSet dsds = new DataSet();
             string str;
             string tableToLookUp = "Costings";
             if (isInvoice)
@@ -126,7 +124,6 @@ namespace IO.Data
                   Costing.CostIndex;
             mySqlCommand.CommandType = CommandType.Text;
             mySqlCommand.CommandText = str;
-            mySqlAdapter.SelectCommand = mySqlCommand;
             mySqlConnection.Open();
             if (mySqlCommand.ExecuteReader().HasRows == true)
             {
@@ -181,7 +178,6 @@ namespace IO.Data
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
             string str;
             str = "SELECT * FROM Quotes WHERE jobid = " + Quote.Job.JobID;
-            System.Data.DataSet dsds = new DataSet();
             mySqlCommand.CommandType = CommandType.Text;
             mySqlCommand.CommandText = str;
             mySqlConnection.Open();
@@ -192,8 +188,7 @@ namespace IO.Data
             }
 
             mySqlConnection.Close();
-            string str1 = Quote.PaymentMethod.ToString();
-            str = "UPDATE Quotes SET paymethod = '" + str1 + "', descr = ?" +
+            str = "UPDATE Quotes SET paymethod = '" + Quote.PaymentMethod + "', descr = ?" +
                   ",custname = ?, siteaddress = ?, _day = '"
                   + Quote.Day + "', _month = '" + Quote.Month + "', _year = '" + Quote.Year +
                   "', vatcost=" + Quote.VatCost + ", allcostings =" + Quote.AllCostings + 
@@ -238,7 +233,6 @@ namespace IO.Data
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
             string str;
             str = "SELECT * FROM Invoices WHERE jobid = " + Invoice.Job.JobID;
-            System.Data.DataSet dsds = new DataSet();
             mySqlCommand.CommandType = CommandType.Text;
             mySqlCommand.CommandText = str;
             mySqlConnection.Open();
@@ -249,8 +243,7 @@ namespace IO.Data
             }
 
             mySqlConnection.Close();
-            string str1 = Invoice.PaymentMethod.ToString();
-            str = "UPDATE Invoices SET paymethod = '" + str1 + "', descr = ?" +
+            str = "UPDATE Invoices SET paymethod = '" + Invoice.PaymentMethod + "', descr = ?" +
                   ",custname = ?, siteaddress = ?, _day = '"
                   + Invoice.Day + "', _month = '" + Invoice.Month + "', _year = '" + Invoice.Year +
                   "', vatcost=" + Invoice.VatCost + ", allcostings =" + Invoice.AllCostings + 
@@ -295,13 +288,11 @@ namespace IO.Data
             OleDbConnection mySqlConnection = new OleDbConnection();
             mySqlConnection.ConnectionString = scon;
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
-            System.Data.DataSet dsds = new DataSet();
 
             string str;
-            string str1 = Invoice.PaymentMethod.ToString();
 
             str = "INSERT INTO Invoices (paymethod,descr,custname,siteaddress,_day,_month,_year,vatcost,allcostings,markupcost,markuppercent,quotetotal,vatrate,nonvatcosts,jobid, custid,quoteid) " +
-                  "Values ('" + str1 + "', ?, ?, ?, "
+                  "Values ('" + Invoice.PaymentMethod + "', ?, ?, ?, "
                   + Invoice.Day + ", " + Invoice.Month + ", " + Invoice.Year + ", " +
                   Invoice.VatCost + ", " + Invoice.AllCostings + "," + Invoice.MarkupCost + ", "
                   + Invoice.MarkupPercent + ", " + Invoice.QuoteTotal + 
@@ -345,13 +336,11 @@ namespace IO.Data
             OleDbConnection mySqlConnection = new OleDbConnection();
             mySqlConnection.ConnectionString = scon;
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
-            System.Data.DataSet dsds = new DataSet();
 
             string str;
-            string str1 = Quote.PaymentMethod.ToString();
 
             str = "INSERT INTO Quotes (paymethod,descr,custname,siteaddress,_day,_month,_year,vatcost,allcostings,markupcost,markuppercent,quotetotal,vatrate,nonvatcosts,jobid,validtoday,validtomonth,validtoyear) " +
-                  "Values ('" + str1 + "', ?, ?, ?, "
+                  "Values ('" + Quote.PaymentMethod + "', ?, ?, ?, "
                   + Quote.Day + ", " + Quote.Month + ", " + Quote.Year + ", " +
                   Quote.VatCost + ", " + Quote.AllCostings + "," + Quote.MarkupCost + ", "
                   + Quote.MarkupPercent + ", " + Quote.QuoteTotal + 
@@ -392,7 +381,6 @@ namespace IO.Data
             OleDbConnection mySqlConnection = new OleDbConnection();
             mySqlConnection.ConnectionString = scon;
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
-            System.Data.DataSet dsds = new DataSet();
             string str;
             String tablename = "Costings";
             if (isInvoice)
@@ -628,7 +616,6 @@ namespace IO.Data
         public static ClientBase.Quote GetQuoteFromRow(System.Data.DataRowView drow)
         {
             ClientBase.Quote Quote = new ClientBase.Quote();
-            DataSet ds = GetDataSet("SELECT * FROM Quotes WHERE jobid=" + (int)drow.Row["jobid"], "Quotes");
 
             Quote.AllCostings = (double)drow["allcostings"];
             Quote.CustomerName = (string)drow["custname"];
@@ -900,9 +887,6 @@ namespace IO.Data
             OleDbConnection MyConnection = new OleDbConnection();
             MyConnection.ConnectionString = scon;
             MyConnection.Open();
-            OleDbCommand cmd = MyConnection.CreateCommand();
-            cmd.CommandText = SQL;
-            cmd.CommandType = CommandType.Text;
             OleDbDataAdapter MyCommand = new OleDbDataAdapter(SQL, MyConnection);
 
             MyCommand.Fill(DS);

@@ -1250,8 +1250,6 @@ namespace RENRAVO
 				i.Day=(int)row["_day"];
 				i.Description=(string)row["descr"];
 				
-				System.Data.DataSet jD = IO.Data.Access.GetDataSet("SELECT * FROM Jobs WHERE jobid=" + (int)row["jobid"],"Jobs");
-
 				ClientBase.Job j = new ClientBase.Job();
 
 				j.Customer=c;
@@ -1381,7 +1379,6 @@ namespace RENRAVO
 
 		private void AddCustomer()
 		{
-			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
 			rowselected= SelectRow();
 			Customer cui = new Customer();
 			DialogResult result = cui.ShowDialog();
@@ -1396,9 +1393,6 @@ namespace RENRAVO
 
 		private int SelectRow()
 		{
-			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds];
-			CurrencyManager cm1 = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
-
 			if(ds.Tables[0].Rows.Count<1) return 0;
 
 			for(int i = 0; i<ds.Tables[0].Rows.Count; i++)
@@ -1414,8 +1408,7 @@ namespace RENRAVO
 				dataGrid1.Select(ds.Tables[0].Rows.Count-1);
 			else
 				dataGrid1.Select(rowselected);
-			int ret = this.rowselected;
-			return ret;
+			return this.rowselected;
 		}
 
 		private void DeleteQuote()
@@ -1883,16 +1876,6 @@ namespace RENRAVO
 		private void dataGrid1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			
-			DataGrid.HitTestInfo hti;
-			System.Drawing.Point pPos;
-			
-			pPos = new Point(System.Windows.Forms.Cursor.Position.X,System.Windows.Forms.Cursor.Position.Y);
-			
-			
-			
-			hti = this.dataGrid1.HitTest(pPos.X, pPos.Y);
-
-			
 			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
 			DataRowView drv = null;
 			if(((ICollection)cm.List).Count>0)
@@ -2010,7 +1993,6 @@ namespace RENRAVO
 
 		private void EditItem()
 		{
-			CurrencyManager cmbase = (CurrencyManager)this.dataGrid1.BindingContext[ds];
 			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
 			rowselected = cm.Position;
 			SelectRow();
@@ -2196,7 +2178,6 @@ namespace RENRAVO
 		private void mnuAdd_Click(object sender, System.EventArgs e)
 		{
 			
-			CurrencyManager cmbase = (CurrencyManager)this.dataGrid1.BindingContext[ds];
 			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
 			rowselected = cm.Position;
 			SelectRow();

@@ -1137,8 +1137,7 @@ namespace ZalsaNor
 			{
 				double result = double.Parse(txtHoursTotal.Text.Trim()) * double.Parse(txtHoursPay.Text.Trim());
 				
-				string s = string.Format("{0:C}",result);
-				lblLabCost.Text = s.ToString();
+				lblLabCost.Text = string.Format("{0:C}",result);
 			}
 
 			UpdateTotals();
@@ -1163,8 +1162,7 @@ namespace ZalsaNor
 			{
 				double result = double.Parse(txtHoursPay.Text.Trim()) * double.Parse(txtHoursTotal.Text.Trim());
 				
-				string s = string.Format("{0:C}",result);
-				lblLabCost.Text = s.ToString();
+				lblLabCost.Text = string.Format("{0:C}",result);
 			}
 
 			UpdateTotals();
@@ -1585,7 +1583,7 @@ namespace ZalsaNor
 			double vatCost = ((markupCost+Allcost)/100)  * vat;
 			txtVatTotal.Text = string.Format("{0:C}",vatCost);
 			
-			double SubTotal = double.Parse(Allcost.ToString(),ns) + double.Parse(txtMarkupCost.Text,ns);
+			double SubTotal = Allcost + double.Parse(txtMarkupCost.Text,ns);
 			
 			txtSubTotal.Text = string.Format("{0:C}",SubTotal);
 			
@@ -1794,8 +1792,7 @@ namespace ZalsaNor
 					break;
 			}
 
-			int qid = Access.SaveQuote(q);
-			quoteid =qid;
+			quoteid = Access.SaveQuote(q);
 			btnSaveQuote.Enabled = false;
 		}
 
@@ -1852,8 +1849,6 @@ namespace ZalsaNor
 
 		private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			System.Drawing.Printing.PrinterSettings p = new System.Drawing.Printing.PrinterSettings();
-           
 
 			System.Drawing.Printing.PaperSize ps = new System.Drawing.Printing.PaperSize("A4",829,1174);
 
@@ -1941,7 +1936,6 @@ namespace ZalsaNor
 			foreach(ListViewItem vi in lvCostItems.Items)
 			{
 				CostItem ci = (CostItem)vi.Tag;
-				CalcItems cit =CostCalculator.CalcItems;
 				double total = 0;
 				if(ci.Item1.Trim()!="")
 				{
@@ -1981,9 +1975,6 @@ namespace ZalsaNor
 
 			Rectangle r = new Rectangle(br.Right-240,br.Bottom - 30,240,30);
 			e.Graphics.DrawRectangle(System.Drawing.Pens.DarkGreen,r);
-
-			double total1 = double.Parse(txtAllCosts.Text,ns);
-			double total2 = double.Parse(txtMarkupCost.Text,ns);
 
 			e.Graphics.DrawString("Sub Total",new Font("Arial",12),Brushes.Black,r.Left+5,r.Top+5);
 			e.Graphics.DrawString(txtSubTotal.Text,new Font("Arial",12),Brushes.Black,r.Left + 135,r.Top+5);

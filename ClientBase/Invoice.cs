@@ -5,7 +5,7 @@ namespace ClientBase {
 			get{ return nonvatcosts;}
 			set{ nonvatcosts = value;}
 		}
-		private Job jobid;
+		private Job job;
 		public int ID {
 			get{ return invoiceid; }
 			set{ invoiceid = value; }
@@ -105,8 +105,8 @@ namespace ClientBase {
 
 
 		public Job Job {
-			get{ return jobid;}
-			set{ jobid = value;}
+			get{ return job;}
+			set{ job = value;}
 		}
 
 

@@ -1,7 +1,7 @@
 using System;
 namespace ClientBase {
 	public class Quote {
-		private Job jobid;
+		private Job job;
 		private string description;
 		private PaymentType paymentmethod;
 		private string custname;
@@ -97,13 +97,13 @@ namespace ClientBase {
 		}
 
 		public Job Job {
-			get{ return jobid;}
-			set{ jobid = value;}
+			get{ return job;}
+			set{ job = value;}
 		}
 
 		#endregion
 		public Quote(Job Job) {
-			jobid = Job;
+			job = Job;
 		}
 
 		public Quote() {

@@ -84,7 +84,7 @@ namespace RENRAVO
 		private System.Windows.Forms.MenuItem menuItem26;
 		private System.Windows.Forms.ContextMenu cmGrid;
 		private System.Windows.Forms.MenuItem mnuAdd;
-		private System.Windows.Forms.MenuItem mnuGoto;
+		private System.Windows.Forms.MenuItem mnuDeletecm;
 		private System.Windows.Forms.MenuItem mnuEditcm;
 		private int currentlySelectedRowId=-1;
 		private System.Windows.Forms.MenuItem mnuShowMe;
@@ -184,7 +184,7 @@ namespace RENRAVO
 			this.cmGrid = new System.Windows.Forms.ContextMenu();
 			this.mnuEditcm = new System.Windows.Forms.MenuItem();
 			this.mnuAdd = new System.Windows.Forms.MenuItem();
-			this.mnuGoto = new System.Windows.Forms.MenuItem();
+			this.mnuDeletecm = new System.Windows.Forms.MenuItem();
 			this.tabPage2 = new System.Windows.Forms.TabPage();
 			this.tabPage3 = new System.Windows.Forms.TabPage();
 			this.tabPage4 = new System.Windows.Forms.TabPage();
@@ -384,7 +384,7 @@ namespace RENRAVO
 			// 
 			this.mnuPreferences.Index = 0;
 			this.mnuPreferences.Text = "&Preferences";
-			this.mnuPreferences.Click += new System.EventHandler(this.menuItem13_Click_1);
+			this.mnuPreferences.Click += new System.EventHandler(this.mnuPreferences_Click);
 			// 
 			// menuItem5
 			// 
@@ -604,13 +604,13 @@ namespace RENRAVO
 			this.cmGrid.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																				   this.mnuEditcm,
 																				   this.mnuAdd,
-																				   this.mnuGoto});
+																				   this.mnuDeletecm});
 			// 
 			// mnuEditcm
 			// 
 			this.mnuEditcm.Index = 0;
 			this.mnuEditcm.Text = "&Edit";
-			this.mnuEditcm.Click += new System.EventHandler(this.menuItem27_Click);
+			this.mnuEditcm.Click += new System.EventHandler(this.mnuEditcm_Click);
 			// 
 			// mnuAdd
 			// 
@@ -618,11 +618,11 @@ namespace RENRAVO
 			this.mnuAdd.Text = "&Delete";
 			this.mnuAdd.Click += new System.EventHandler(this.mnuAdd_Click);
 			// 
-			// mnuGoto
+			// mnuDeletecm
 			// 
-			this.mnuGoto.Index = 2;
-			this.mnuGoto.Text = "&Goto";
-			this.mnuGoto.Click += new System.EventHandler(this.mnuAdd_Click);
+			this.mnuDeletecm.Index = 2;
+			this.mnuDeletecm.Text = "&Goto";
+			this.mnuDeletecm.Click += new System.EventHandler(this.mnuAdd_Click);
 			// 
 			// tabPage2
 			// 
@@ -1628,8 +1628,8 @@ namespace RENRAVO
 			i.VatRate=(double)row["vatrate"];
 			i.Year=(int)row["_year"];
 
-			Invoice qwe = new Invoice(i, false);
-			qwe.ShowDialog();
+			Invoice invoiceForm = new Invoice(i, false);
+			invoiceForm.ShowDialog();
 
 			LoadTable();
 			dataGrid1.Refresh();
@@ -1704,8 +1704,8 @@ namespace RENRAVO
 			q.Year=(int)row["_year"];
 			q.QuoteID=(int)row["quoteid"];
 
-			Quote qwe = new Quote(q);
-			qwe.ShowDialog();
+			Quote quoteForm = new Quote(q);
+			quoteForm.ShowDialog();
 			LoadTable();
 			dataGrid1.Refresh();
 		}
@@ -1886,7 +1886,7 @@ namespace RENRAVO
 			
 
 			this.mnuAdd.Text="";
-			this.mnuGoto.Text = "&Delete";
+			this.mnuDeletecm.Text = "&Delete";
 			this.mnuAdd.Visible=true;
 
 			if(drv==null) return;
@@ -1898,26 +1898,26 @@ namespace RENRAVO
 					currentlySelectedRowId= (int)drv["ID"];
 			
 					this.mnuAdd.Text +=" Add Job";
-					this.mnuGoto.Text += " Customer";
+					this.mnuDeletecm.Text += " Customer";
 
 					break;
 			
 				case "Jobs":
 					currentlySelectedRowId= (int)drv["jobid"];
 					this.mnuAdd.Text =" Quote";
-					this.mnuGoto.Text += " Job";
+					this.mnuDeletecm.Text += " Job";
 					
 					break;
 				case "Quotes":
 					currentlySelectedRowId= (int)drv["quoteid"];
 
 					this.mnuAdd.Text =" Invoice";
-					this.mnuGoto.Text += " Quote";
+					this.mnuDeletecm.Text += " Quote";
 					break;
 				case "Invoices":
 					currentlySelectedRowId= (int)drv["invoiceid"];
 					this.mnuAdd.Visible=false;
-					this.mnuGoto.Text += " Invoice";
+					this.mnuDeletecm.Text += " Invoice";
 					break;
 			}
 		}
@@ -2075,7 +2075,7 @@ namespace RENRAVO
 			
 		}
 
-		private void menuItem13_Click_1(object sender, System.EventArgs e)
+		private void mnuPreferences_Click(object sender, System.EventArgs e)
 		{
 			Preferences p = new Preferences();
 			IO.Data.ApplicationSettings aps = IO.Data.ApplicationSettings.Get();
@@ -2211,7 +2211,7 @@ namespace RENRAVO
 			}
 		}
 
-		private void menuItem27_Click(object sender, System.EventArgs e)
+		private void mnuEditcm_Click(object sender, System.EventArgs e)
 		{
 			EditItem();
 		}

@@ -80,10 +80,10 @@ namespace Tests
 				using (MainWindow main = new MainWindow())
 				{
 					Assert.Equal(new[] { "&Edit", " Add Job", "&Delete Customer" }, main.ClickRow(0));
-					Dialogs.Run(() => Menu(main, "mnuGoto"), Dialogs.Click("No"));
+					Dialogs.Run(() => Menu(main, "mnuDeletecm"), Dialogs.Click("No"));
 					Assert.Equal(2, main.List.Rows.Count);
 
-					Dialogs.Run(() => Menu(main, "mnuGoto"),
+					Dialogs.Run(() => Menu(main, "mnuDeletecm"),
 						Dialogs.Click("Yes", "Confirm Delete Customer Smith ? -  This Will also DELETE All JOBS for this customer"),
 						Dialogs.Click("OK", "Customer Smith Deleted!"));
 					Assert.Equal("Jones", main.List.Rows.Cast<DataRow>().Single()["SurName"]);
@@ -172,7 +172,7 @@ namespace Tests
 				{
 					main.Tab("Jobs");
 					Assert.Equal(new[] { "&Edit", " Quote", "&Delete Job" }, main.ClickRow(0));
-					Dialogs.Run(() => Menu(main, "mnuGoto"),
+					Dialogs.Run(() => Menu(main, "mnuDeletecm"),
 						Dialogs.Click("Yes"),
 						Dialogs.Click("OK", "Job " + job.JobID + " Deleted!"));
 					Assert.Equal("Jones", main.List.Rows.Cast<DataRow>().Single()["custname"]);

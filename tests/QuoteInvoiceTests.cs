@@ -364,7 +364,7 @@ namespace Tests
 				{
 					main.Tab("Quotes");
 					main.ClickRow(0);
-					Dialogs.Run(() => main.Get<MenuItem>("mnuGoto").PerformClick(),
+					Dialogs.Run(() => main.Get<MenuItem>("mnuDeletecm").PerformClick(),
 						Dialogs.Click("Yes", "Confirm Delete Quote For Customer Smith"),
 						Dialogs.Click("OK", "Quote Deleted!"));
 					Assert.Equal("Records Returned: 0", main.Status);
@@ -392,7 +392,7 @@ namespace Tests
 				{
 					main.Tab("Invoices");
 					main.ClickRow(0);
-					Dialogs.Run(() => main.Get<MenuItem>("mnuGoto").PerformClick(),
+					Dialogs.Run(() => main.Get<MenuItem>("mnuDeletecm").PerformClick(),
 						Dialogs.Click("Yes", "Confirm Delete Invoice For Customer Smith"),
 						Dialogs.Click("OK", "Invoice Deleted!"));
 					Assert.Equal(0, db.Query("SELECT * FROM Invoices").Rows.Count);

@@ -142,7 +142,7 @@ namespace ZalsaNor
 			}
 		}
 
-		private CostItem costeitem = new CostItem();
+		private CostItem costitem = new CostItem();
 		private int selectedcost = -1;
 		private string custname = "";
 		private string siteaddress = "";
@@ -194,14 +194,14 @@ namespace ZalsaNor
 		}
 
 		private ClientBase.PaymentType ptype = ClientBase.PaymentType.Full;
-		private System.Windows.Forms.TextBox lblLabCost;
+		private System.Windows.Forms.TextBox txtLabourCost;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.TextBox txtMileage;
+		private System.Windows.Forms.TextBox txtTravelHours;
 		private System.Windows.Forms.Label label6;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.TextBox txtTravel;
-		private System.Windows.Forms.TextBox txtCostPM;
+		private System.Windows.Forms.TextBox txtTravelRate;
 		private System.Windows.Forms.Label label11;
 		private System.Windows.Forms.Label label9;
 		private System.Windows.Forms.Label label8;
@@ -310,12 +310,12 @@ namespace ZalsaNor
 			this.label11 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
 			this.txtTravel = new System.Windows.Forms.TextBox();
-			this.txtCostPM = new System.Windows.Forms.TextBox();
+			this.txtTravelRate = new System.Windows.Forms.TextBox();
 			this.label6 = new System.Windows.Forms.Label();
-			this.txtMileage = new System.Windows.Forms.TextBox();
+			this.txtTravelHours = new System.Windows.Forms.TextBox();
 			this.label5 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
-			this.lblLabCost = new System.Windows.Forms.TextBox();
+			this.txtLabourCost = new System.Windows.Forms.TextBox();
 			this.txtHoursTotal = new System.Windows.Forms.TextBox();
 			this.lblHours = new System.Windows.Forms.Label();
 			this.txtHoursPay = new System.Windows.Forms.TextBox();
@@ -348,12 +348,12 @@ namespace ZalsaNor
 			this.groupBox2.Controls.Add(this.label11);
 			this.groupBox2.Controls.Add(this.label7);
 			this.groupBox2.Controls.Add(this.txtTravel);
-			this.groupBox2.Controls.Add(this.txtCostPM);
+			this.groupBox2.Controls.Add(this.txtTravelRate);
 			this.groupBox2.Controls.Add(this.label6);
-			this.groupBox2.Controls.Add(this.txtMileage);
+			this.groupBox2.Controls.Add(this.txtTravelHours);
 			this.groupBox2.Controls.Add(this.label5);
 			this.groupBox2.Controls.Add(this.label4);
-			this.groupBox2.Controls.Add(this.lblLabCost);
+			this.groupBox2.Controls.Add(this.txtLabourCost);
 			this.groupBox2.Controls.Add(this.txtHoursTotal);
 			this.groupBox2.Controls.Add(this.lblHours);
 			this.groupBox2.Controls.Add(this.txtHoursPay);
@@ -432,7 +432,7 @@ namespace ZalsaNor
 			this.costCalculator2.TotalCost3 = 0;
 			this.costCalculator2.TotalCost4 = 0;
 			this.costCalculator2.TotalCosts = 0;
-			this.costCalculator2.TotalChange += new ZalsaNor.CostCalculator.d_TotalChange(this.costCalculator1_TotalChange);
+			this.costCalculator2.TotalChange += new ZalsaNor.CostCalculator.d_TotalChange(this.costCalculator2_TotalChange);
 			this.costCalculator2.Load += new System.EventHandler(this.costCalculator2_Load);
 			// 
 			// lblValidTill
@@ -564,7 +564,7 @@ namespace ZalsaNor
 			this.btnSaveQuote.Size = new System.Drawing.Size(96, 23);
 			this.btnSaveQuote.TabIndex = 47;
 			this.btnSaveQuote.Text = "&Save Quote";
-			this.btnSaveQuote.Click += new System.EventHandler(this.button3_Click);
+			this.btnSaveQuote.Click += new System.EventHandler(this.btnSaveQuote_Click);
 			// 
 			// btnCancel
 			// 
@@ -599,7 +599,7 @@ namespace ZalsaNor
 			this.btnDelCost.TabIndex = 44;
 			this.btnDelCost.Text = "&Delete Costing";
 			this.toolTip1.SetToolTip(this.btnDelCost, "Delete the current Cost Item");
-			this.btnDelCost.Click += new System.EventHandler(this.button1_Click);
+			this.btnDelCost.Click += new System.EventHandler(this.btnDelCost_Click);
 			// 
 			// grpTotals
 			// 
@@ -878,17 +878,17 @@ namespace ZalsaNor
 			this.txtTravel.Text = "";
 			this.toolTip1.SetToolTip(this.txtTravel, "Cost of Travelling");
 			// 
-			// txtCostPM
+			// txtTravelRate
 			// 
-			this.txtCostPM.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.txtCostPM.Location = new System.Drawing.Point(168, 440);
-			this.txtCostPM.Multiline = true;
-			this.txtCostPM.Name = "txtCostPM";
-			this.txtCostPM.Size = new System.Drawing.Size(56, 22);
-			this.txtCostPM.TabIndex = 29;
-			this.txtCostPM.Text = "";
-			this.toolTip1.SetToolTip(this.txtCostPM, "Hourly charge for travelling");
-			this.txtCostPM.TextChanged += new System.EventHandler(this.txtCostPM_TextChanged);
+			this.txtTravelRate.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtTravelRate.Location = new System.Drawing.Point(168, 440);
+			this.txtTravelRate.Multiline = true;
+			this.txtTravelRate.Name = "txtTravelRate";
+			this.txtTravelRate.Size = new System.Drawing.Size(56, 22);
+			this.txtTravelRate.TabIndex = 29;
+			this.txtTravelRate.Text = "";
+			this.toolTip1.SetToolTip(this.txtTravelRate, "Hourly charge for travelling");
+			this.txtTravelRate.TextChanged += new System.EventHandler(this.txtTravelRate_TextChanged);
 			// 
 			// label6
 			// 
@@ -900,18 +900,18 @@ namespace ZalsaNor
 			this.label6.Text = "Travel Hourly Rate:";
 			this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// txtMileage
+			// txtTravelHours
 			// 
-			this.txtMileage.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.txtMileage.Location = new System.Drawing.Point(168, 416);
-			this.txtMileage.Multiline = true;
-			this.txtMileage.Name = "txtMileage";
-			this.txtMileage.Size = new System.Drawing.Size(56, 22);
-			this.txtMileage.TabIndex = 4;
-			this.txtMileage.Text = "";
-			this.toolTip1.SetToolTip(this.txtMileage, "Hours spent travelling");
-			this.txtMileage.TextChanged += new System.EventHandler(this.txtMileage_TextChanged);
-			this.txtMileage.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtAmount_KeyDown);
+			this.txtTravelHours.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtTravelHours.Location = new System.Drawing.Point(168, 416);
+			this.txtTravelHours.Multiline = true;
+			this.txtTravelHours.Name = "txtTravelHours";
+			this.txtTravelHours.Size = new System.Drawing.Size(56, 22);
+			this.txtTravelHours.TabIndex = 4;
+			this.txtTravelHours.Text = "";
+			this.toolTip1.SetToolTip(this.txtTravelHours, "Hours spent travelling");
+			this.txtTravelHours.TextChanged += new System.EventHandler(this.txtTravelHours_TextChanged);
+			this.txtTravelHours.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtAmount_KeyDown);
 			// 
 			// label5
 			// 
@@ -934,19 +934,19 @@ namespace ZalsaNor
 			this.label4.Text = "Labour:";
 			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// lblLabCost
+			// txtLabourCost
 			// 
-			this.lblLabCost.Anchor = System.Windows.Forms.AnchorStyles.Top;
-			this.lblLabCost.BackColor = System.Drawing.Color.White;
-			this.lblLabCost.Font = new System.Drawing.Font("Arial", 9.75F);
-			this.lblLabCost.Location = new System.Drawing.Point(368, 408);
-			this.lblLabCost.Name = "lblLabCost";
-			this.lblLabCost.ReadOnly = true;
-			this.lblLabCost.Size = new System.Drawing.Size(96, 22);
-			this.lblLabCost.TabIndex = 22;
-			this.lblLabCost.Text = "";
-			this.toolTip1.SetToolTip(this.lblLabCost, "Cost for all labour");
-			this.lblLabCost.TextChanged += new System.EventHandler(this.lblLabCost_TextChanged);
+			this.txtLabourCost.Anchor = System.Windows.Forms.AnchorStyles.Top;
+			this.txtLabourCost.BackColor = System.Drawing.Color.White;
+			this.txtLabourCost.Font = new System.Drawing.Font("Arial", 9.75F);
+			this.txtLabourCost.Location = new System.Drawing.Point(368, 408);
+			this.txtLabourCost.Name = "txtLabourCost";
+			this.txtLabourCost.ReadOnly = true;
+			this.txtLabourCost.Size = new System.Drawing.Size(96, 22);
+			this.txtLabourCost.TabIndex = 22;
+			this.txtLabourCost.Text = "";
+			this.toolTip1.SetToolTip(this.txtLabourCost, "Cost for all labour");
+			this.txtLabourCost.TextChanged += new System.EventHandler(this.txtLabourCost_TextChanged);
 			// 
 			// txtHoursTotal
 			// 
@@ -981,7 +981,7 @@ namespace ZalsaNor
 			this.txtHoursPay.TabIndex = 16;
 			this.txtHoursPay.Text = "";
 			this.toolTip1.SetToolTip(this.txtHoursPay, "Hourly rate to charge");
-			this.txtHoursPay.TextChanged += new System.EventHandler(this.txtHours_TextChanged);
+			this.txtHoursPay.TextChanged += new System.EventHandler(this.txtHoursPay_TextChanged);
 			// 
 			// btnSave
 			// 
@@ -1106,15 +1106,15 @@ namespace ZalsaNor
 			{
 				amount = double.Parse(txtAmount.Text.Replace(RegionInfo.CurrentRegion.CurrencySymbol,""),ns);
 			}
-			if(lblLabCost.Text.Trim() != "")
+			if(txtLabourCost.Text.Trim() != "")
 			{
-				labCost = double.Parse(lblLabCost.Text.Trim(),ns);
+				labCost = double.Parse(txtLabourCost.Text.Trim(),ns);
 			}
 			double totalCost = labCost + amount;
 			double trHours = 0;
-			if(txtMileage.Text.Trim() !="" && txtCostPM.Text.Trim()!="" && TSLogic.IsNumeric(txtMileage.Text.Trim()) && TSLogic.IsNumeric(txtCostPM.Text.Trim()))
+			if(txtTravelHours.Text.Trim() !="" && txtTravelRate.Text.Trim()!="" && TSLogic.IsNumeric(txtTravelHours.Text.Trim()) && TSLogic.IsNumeric(txtTravelRate.Text.Trim()))
 			{
-				trHours = double.Parse(txtMileage.Text.Trim()) * double.Parse(txtCostPM.Text.Trim());
+				trHours = double.Parse(txtTravelHours.Text.Trim()) * double.Parse(txtTravelRate.Text.Trim());
 			}
 
 			totalCost +=  trHours;
@@ -1131,20 +1131,20 @@ namespace ZalsaNor
 			}
 
 			if(txtHoursTotal.Text.Trim() ==""){
-				lblLabCost.Text = "0";
+				txtLabourCost.Text = "0";
 			}
 			if(TSLogic.IsNumeric(txtHoursTotal.Text.Trim()) && TSLogic.IsNumeric(txtHoursPay.Text.Trim()))
 			{
 				double result = double.Parse(txtHoursTotal.Text.Trim()) * double.Parse(txtHoursPay.Text.Trim());
 				
-				lblLabCost.Text = string.Format("{0:C}",result);
+				txtLabourCost.Text = string.Format("{0:C}",result);
 			}
 
 			UpdateTotals();
 
 		}
 
-		private void txtHours_TextChanged(object sender, System.EventArgs e)
+		private void txtHoursPay_TextChanged(object sender, System.EventArgs e)
 		{
 			if(txtHoursPay.Text.Trim() !="" && TSLogic.IsNumeric(txtHoursPay.Text.Trim()) )
 			{
@@ -1156,13 +1156,13 @@ namespace ZalsaNor
 
 
 			if(txtHoursPay.Text.Trim() ==""){
-				lblLabCost.Text = "0";
+				txtLabourCost.Text = "0";
 			}
 			if(TSLogic.IsNumeric(txtHoursPay.Text.Trim()) && TSLogic.IsNumeric(txtHoursTotal.Text.Trim()))
 			{
 				double result = double.Parse(txtHoursPay.Text.Trim()) * double.Parse(txtHoursTotal.Text.Trim());
 				
-				lblLabCost.Text = string.Format("{0:C}",result);
+				txtLabourCost.Text = string.Format("{0:C}",result);
 			}
 
 			UpdateTotals();
@@ -1200,93 +1200,93 @@ namespace ZalsaNor
 				MessageBox.Show("First Cost Item Must Be Entered","First Cost Item Must Be Entered",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				return;
 			}
-			costeitem = new CostItem();
+			costitem = new CostItem();
 
 			if(pci.CostIndex>0)
 			{
-				costeitem.CostIndex = pci.CostIndex;
+				costitem.CostIndex = pci.CostIndex;
 			}
 			else
 			{
-				costeitem.CostIndex= GetNewestIndex()+1;
+				costitem.CostIndex= GetNewestIndex()+1;
 			}
 
 			if(TSLogic.IsNumeric(txtHoursPay.Text.Trim()))
-			costeitem.HourlyRate = double.Parse(txtHoursPay.Text);
-			costeitem.JobID = jobid;
-			costeitem.Amount1 = pci.Amount1;
-			costeitem.Amount2 = pci.Amount2;
-			costeitem.Amount3 = pci.Amount3;
-			costeitem.Amount4 = pci.Amount4;
-			costeitem.Item1 = pci.Item1;
-			costeitem.Item2 = pci.Item2;
-			costeitem.Item3 = pci.Item3;
-			costeitem.Item4 = pci.Item4;
-			costeitem.ItemCost1 = pci.ItemCost1;
-			costeitem.ItemCost2 = pci.ItemCost2;
-			costeitem.ItemCost3 = pci.ItemCost3;
-			costeitem.ItemCost4 = pci.ItemCost4;
-			costeitem.TotalCost = pci.TotalCosts;
-			costeitem.TotalCost1 = pci.TotalCost1;
-			costeitem.TotalCost2 = pci.TotalCost2;
-			costeitem.TotalCost3 = pci.TotalCost3;
-			costeitem.TotalCost4 = pci.TotalCost4;
+			costitem.HourlyRate = double.Parse(txtHoursPay.Text);
+			costitem.JobID = jobid;
+			costitem.Amount1 = pci.Amount1;
+			costitem.Amount2 = pci.Amount2;
+			costitem.Amount3 = pci.Amount3;
+			costitem.Amount4 = pci.Amount4;
+			costitem.Item1 = pci.Item1;
+			costitem.Item2 = pci.Item2;
+			costitem.Item3 = pci.Item3;
+			costitem.Item4 = pci.Item4;
+			costitem.ItemCost1 = pci.ItemCost1;
+			costitem.ItemCost2 = pci.ItemCost2;
+			costitem.ItemCost3 = pci.ItemCost3;
+			costitem.ItemCost4 = pci.ItemCost4;
+			costitem.TotalCost = pci.TotalCosts;
+			costitem.TotalCost1 = pci.TotalCost1;
+			costitem.TotalCost2 = pci.TotalCost2;
+			costitem.TotalCost3 = pci.TotalCost3;
+			costitem.TotalCost4 = pci.TotalCost4;
 
-			if(lblLabCost.Text.Trim() != "")
+			if(txtLabourCost.Text.Trim() != "")
 			{
-				costeitem.LabourCost = double.Parse(lblLabCost.Text,ns);
+				costitem.LabourCost = double.Parse(txtLabourCost.Text,ns);
 			}
 
 			if(txtHoursTotal.Text.Trim()!="" && TSLogic.IsNumeric(txtHoursTotal.Text.Trim()))
 			{
-				costeitem.LabourHours = double.Parse(txtHoursTotal.Text);
+				costitem.LabourHours = double.Parse(txtHoursTotal.Text);
 			}
 
 			if(txtAmount.Text.Trim()!="")
 			{
-				costeitem.TotalCost = double.Parse(txtAmount.Text,ns);
+				costitem.TotalCost = double.Parse(txtAmount.Text,ns);
 			}
 			try
 			{
-				costeitem.TotalCost = double.Parse(txtTotal.Text,ns);
+				costitem.TotalCost = double.Parse(txtTotal.Text,ns);
 			}
 			catch(Exception)
 			{
 			}
 			try
 			{
-			costeitem.TravelCost = double.Parse(txtTravel.Text,ns);
+			costitem.TravelCost = double.Parse(txtTravel.Text,ns);
 			}
 			catch(Exception)
 			{
 			}
 			try
 			{
-			costeitem.TravelCostPerHour = double.Parse(txtCostPM.Text,ns);
+			costitem.TravelCostPerHour = double.Parse(txtTravelRate.Text,ns);
 			}
 			catch(Exception)
 			{
 			}
-			if(txtMileage.Text.Trim()!="" && TSLogic.IsNumeric(txtMileage.Text.Trim()))
+			if(txtTravelHours.Text.Trim()!="" && TSLogic.IsNumeric(txtTravelHours.Text.Trim()))
 			{
-				costeitem.TravelHours = double.Parse(txtMileage.Text);
+				costitem.TravelHours = double.Parse(txtTravelHours.Text);
 			}
 
 			if(selectedcost >-1)
 			{
-				costeitem.CostIndex=selectedcost;
-				Access.UpdateCosting(costeitem,isinvoice);
+				costitem.CostIndex=selectedcost;
+				Access.UpdateCosting(costitem,isinvoice);
 				selectedcost = -1;
 			}
 			else
 			{
-				Access.SaveCosting(costeitem,isinvoice);
+				Access.SaveCosting(costitem,isinvoice);
 			}
 
 			ShowCostItems();
 			txtAmount.Text = "0";
 			txtHoursTotal.Text = "0";
-			txtMileage.Text = "0";
+			txtTravelHours.Text = "0";
 			btnSave.Enabled = false;
 			AddAllCostings();
 			NewCosting();
@@ -1342,7 +1342,7 @@ namespace ZalsaNor
 			UpdateTotals();
 		}
 
-		private void lblLabCost_TextChanged(object sender, System.EventArgs e)
+		private void txtLabourCost_TextChanged(object sender, System.EventArgs e)
 		{
 		
 		}
@@ -1374,7 +1374,7 @@ namespace ZalsaNor
             txtMarkup.Text = s.MarkUP.ToString();
 
             txtHoursPay.Text = s.StandardPayPerHour.ToString();
-            txtCostPM.Text = s.TravelHoursPay.ToString();
+            txtTravelRate.Text = s.TravelHoursPay.ToString();
             lblAmount.Text = lblAmount.Text + " " + RegionInfo.CurrentRegion.CurrencySymbol;
 
             try 
@@ -1412,22 +1412,22 @@ namespace ZalsaNor
 		
 		}
 
-		private void txtCostPM_TextChanged(object sender, System.EventArgs e)
+		private void txtTravelRate_TextChanged(object sender, System.EventArgs e)
 		{
-			if(TSLogic.IsNumeric(txtCostPM.Text.Trim()))
+			if(TSLogic.IsNumeric(txtTravelRate.Text.Trim()))
 			{
 				ApplicationSettings s = ApplicationSettings.Get();
-				s.TravelHoursPay = double.Parse(txtCostPM.Text.Trim(),ns);
+				s.TravelHoursPay = double.Parse(txtTravelRate.Text.Trim(),ns);
 				s.Save(s);
 			}
 			UpdateTravel();
 			UpdateTotals();
 		}
 
-		private void txtMileage_TextChanged(object sender, System.EventArgs e)
+		private void txtTravelHours_TextChanged(object sender, System.EventArgs e)
 		{
 
-			if(txtMileage.Text.Trim()=="")
+			if(txtTravelHours.Text.Trim()=="")
 			{
 				txtTravel.Text = "0";
 			}
@@ -1437,9 +1437,9 @@ namespace ZalsaNor
 
 		private void UpdateTravel()
 		{
-			if(TSLogic.IsNumeric(txtMileage.Text.Trim()) && TSLogic.IsNumeric(txtCostPM.Text.Trim()))
+			if(TSLogic.IsNumeric(txtTravelHours.Text.Trim()) && TSLogic.IsNumeric(txtTravelRate.Text.Trim()))
 			{
-				double cost  = double.Parse(txtMileage.Text.Trim()) * double.Parse(txtCostPM.Text.Trim());
+				double cost  = double.Parse(txtTravelHours.Text.Trim()) * double.Parse(txtTravelRate.Text.Trim());
 				txtTravel.Text = string.Format("{0:C}",cost);
 			}
 			else
@@ -1455,12 +1455,12 @@ namespace ZalsaNor
 			btnSave.Enabled = true;
 			txtAmount.Enabled = true;
 			txtTravel.Enabled = true;
-			lblLabCost.Enabled = true;
+			txtLabourCost.Enabled = true;
 			txtTotal.Enabled = true;
 			txtHoursTotal.Enabled = true;
 			txtHoursPay.Enabled = true;
-			txtMileage.Enabled = true;
-			txtCostPM.Enabled = true;
+			txtTravelHours.Enabled = true;
+			txtTravelRate.Enabled = true;
 			btnDelCost.Enabled = true;
 
 			CostItem ci = (CostItem)lvCostItems.SelectedItems[0].Tag;
@@ -1470,20 +1470,20 @@ namespace ZalsaNor
 			jobid = ci.JobID;
 
 
-			costeitem=ci;
+			costitem=ci;
 
 			txtHoursTotal.Text = ci.LabourHours.ToString(); 
-			txtCostPM.Text = ci.TravelCostPerHour.ToString();
-			txtMileage.Text = ci.TravelHours.ToString();
+			txtTravelRate.Text = ci.TravelCostPerHour.ToString();
+			txtTravelHours.Text = ci.TravelHours.ToString();
 			txtHoursPay.Text = ci.HourlyRate.ToString();
 
-			lblLabCost.Text = ci.LabourCost.ToString();
+			txtLabourCost.Text = ci.LabourCost.ToString();
 
 			txtAmount.Text = string.Format("{0:C}",costCalculator2.TotalCost);
 
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnDelCost_Click(object sender, System.EventArgs e)
 		{
 			CostItem ci = null;
 			if(lvCostItems.SelectedItems.Count > 0)
@@ -1541,17 +1541,17 @@ namespace ZalsaNor
 			btnSave.Enabled = true;
 			txtAmount.Enabled = true;
 			txtTravel.Enabled = true;
-			lblLabCost.Enabled = true;
+			txtLabourCost.Enabled = true;
 			txtTotal.Enabled = true;
 			txtHoursTotal.Enabled = true;
 			txtHoursPay.Enabled = true;
-			txtMileage.Enabled = true;
-			txtCostPM.Enabled = true;
+			txtTravelHours.Enabled = true;
+			txtTravelRate.Enabled = true;
 			btnDelCost.Enabled = true;
-			costeitem = new CostItem();
+			costitem = new CostItem();
 			txtAmount.Text = string.Format("{0:C}",0);
 			txtHoursTotal.Text = "0";
-			txtMileage.Text = "0";
+			txtTravelHours.Text = "0";
 		}
 
 		private void txtAllCosts_TextChanged(object sender, System.EventArgs e)
@@ -1619,7 +1619,7 @@ namespace ZalsaNor
 		
 		}
 
-		private void button3_Click(object sender, System.EventArgs e)
+		private void btnSaveQuote_Click(object sender, System.EventArgs e)
 		{
 			if(isinvoice)
 			{
@@ -2033,7 +2033,7 @@ namespace ZalsaNor
 			btnSaveQuote.Enabled = true;
 		}
 
-		private void costCalculator1_TotalChange(object sender, CalcItems CalcItems)
+		private void costCalculator2_TotalChange(object sender, CalcItems CalcItems)
 		{
 			txtAmount.Text = string.Format("{0:C}",CalcItems.TotalCosts);
 
@@ -2073,8 +2073,8 @@ namespace ZalsaNor
 			
 			txtHoursTotal.Text = ci.LabourHours.ToString(); 
 			txtHoursPay.Text = ci.HourlyRate.ToString();
-			txtMileage.Text = ci.TravelHours.ToString();
-			txtCostPM.Text = ci.TravelCostPerHour.ToString();
+			txtTravelHours.Text = ci.TravelHours.ToString();
+			txtTravelRate.Text = ci.TravelCostPerHour.ToString();
 			
 			
 			pci.CostIndex = ci.CostIndex;

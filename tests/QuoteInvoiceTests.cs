@@ -54,7 +54,7 @@ namespace Tests
 				Calculator("txtItemCost2").Text = "4.50";
 				Calculator("txtAmount1").Text = "2";
 				Field("txtHoursTotal").Text = "3";
-				Field("txtMileage").Text = "1";
+				Field("txtTravelHours").Text = "1";
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace Tests
 						Assert.Equal("Rewire", quote.Field("txtDescription").Text);
 						quote.EnterCosting();
 						Assert.Equal(Money(24.5), quote.Field("txtAmount").Text);
-						Assert.Equal(Money(75), quote.Field("lblLabCost").Text);
+						Assert.Equal(Money(75), quote.Field("txtLabourCost").Text);
 						Assert.Equal(Money(15), quote.Field("txtTravel").Text);
 						Assert.Equal(Money(114.5), quote.Field("txtTotal").Text);
 						ZalsaNor.CostCalculator calculator = Dialogs.Field<ZalsaNor.CostCalculator>(quote.Material, "costCalculator2");
@@ -188,7 +188,7 @@ namespace Tests
 							quote.Calculator("txtItemCost1").Text = "ten";
 							Assert.Equal("", quote.Calculator("txtItemCost1").Text);
 							// a travel rate that is not a number costs no travel
-							quote.Field("txtCostPM").Text = "ten";
+							quote.Field("txtTravelRate").Text = "ten";
 							Assert.Equal("0", quote.Field("txtTravel").Text);
 							// hours before an hourly rate: the hours are cleared, the VAT rate stays
 							string vat = quote.Field("txtVat").Text;
@@ -201,7 +201,7 @@ namespace Tests
 							quote.Calculator("txtItemCost1").Text = "10";
 							quote.Field("txtHoursPay").Text = "ten";
 							quote.Field("txtHoursTotal").Text = "three";
-							quote.Field("txtMileage").Text = "one";
+							quote.Field("txtTravelHours").Text = "one";
 							quote.Click("Save Costing");
 							quote.Click("Cancel");
 						},
@@ -280,7 +280,7 @@ namespace Tests
 						Editor quote = new Editor(window);
 						Assert.Equal("25", quote.Field("txtHoursPay").Text);
 						quote.Field("txtHoursPay").Text = "40";
-						quote.Field("txtCostPM").Text = "18";
+						quote.Field("txtTravelRate").Text = "18";
 						quote.Field("txtMarkup").Text = "35";
 						quote.Click("Cancel");
 					});
@@ -290,7 +290,7 @@ namespace Tests
 					Dialogs.Run(() => new RENRAVO.Quote(job).ShowDialog(), window =>
 					{
 						Editor quote = new Editor(window);
-						Assert.Equal(new[] { "40", "18", "35" }, new[] { quote.Field("txtHoursPay").Text, quote.Field("txtCostPM").Text, quote.Field("txtMarkup").Text });
+						Assert.Equal(new[] { "40", "18", "35" }, new[] { quote.Field("txtHoursPay").Text, quote.Field("txtTravelRate").Text, quote.Field("txtMarkup").Text });
 						quote.Click("Cancel");
 					});
 				}

@@ -1353,8 +1353,6 @@ namespace RENRAVO
 						Job j = new Job(c);
 						if(j.ShowDialog()==DialogResult.OK)
 						{
-							dt = null;
-							dt = (DataTable)dataGrid1.DataSource;
 							dataGrid1.Refresh();
 						}
 					
@@ -1878,7 +1876,7 @@ namespace RENRAVO
 			
 			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
 			DataRowView drv = null;
-			if(((ICollection)cm.List).Count>0)
+			if(cm.List.Count>0)
 			{
 				drv = (DataRowView)cm.Current;
 			}
@@ -1932,7 +1930,7 @@ namespace RENRAVO
 			//get the currently selected row
 			CurrencyManager cm = (CurrencyManager)this.dataGrid1.BindingContext[ds.Tables[0]];
 			DataRowView drv=null;
-			if(((ICollection)cm.List).Count>0)
+			if(cm.List.Count>0)
 			{
 				drv = (DataRowView)cm.Current;
 			}

@@ -1111,13 +1111,13 @@ namespace ZalsaNor
 				labCost = double.Parse(txtLabourCost.Text.Trim(),ns);
 			}
 			double totalCost = labCost + amount;
-			double trHours = 0;
+			double travelCost = 0;
 			if(txtTravelHours.Text.Trim() !="" && txtTravelRate.Text.Trim()!="" && TSLogic.IsNumeric(txtTravelHours.Text.Trim()) && TSLogic.IsNumeric(txtTravelRate.Text.Trim()))
 			{
-				trHours = double.Parse(txtTravelHours.Text.Trim()) * double.Parse(txtTravelRate.Text.Trim());
+				travelCost = double.Parse(txtTravelHours.Text.Trim()) * double.Parse(txtTravelRate.Text.Trim());
 			}
 
-			totalCost +=  trHours;
+			totalCost +=  travelCost;
 			txtTotal.Text = string.Format("{0:C}",totalCost);
 		}
 

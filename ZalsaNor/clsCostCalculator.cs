@@ -780,11 +780,6 @@ namespace ZalsaNor
 			this.totalcost4 = tA[3];
 			this.totalcosts = ci.TotalCosts;
 
-			double total_costs = tA[0]+
-								  tA[1]+
-				tA[2]+
-				tA[3];
-
 			ci.Item1 = this.txtItem1.Text;
 
 			this.toolTip1.SetToolTip(this.txtItem1,
@@ -807,7 +802,7 @@ namespace ZalsaNor
 			this.item4 = ci.Item4;
 
 			on_TotalChange(this);
-			return total_costs;
+			return this.totalcosts;
 		}
 
 		private void txtAmount2_TextChanged(object sender, System.EventArgs e)

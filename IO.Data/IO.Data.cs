@@ -602,10 +602,6 @@ namespace IO.Data
                 mySqlConnection.Close();
                 foreach (DataRow Row in GetDataSet("SELECT * FROM Jobs WHERE custid=" + Customer.ID, "Jobs").Tables[0].Rows)
                     DeleteJob(GetJobFromRow(Row));
-                mySqlCommand.CommandText = "DELETE * FROM Jobs WHERE custid=" + Customer.ID;
-                mySqlConnection.Open();
-                mySqlCommand.ExecuteNonQuery();
-                mySqlConnection.Close();
 
                 return true;
             }

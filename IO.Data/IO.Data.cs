@@ -535,20 +535,16 @@ namespace IO.Data
 
         }
 
-        public static bool DeleteInvoice( int JOBID)
+        public static bool DeleteInvoice( int JobID)
         {
             OleDbConnection mySqlConnection = new OleDbConnection(scon);
             OleDbCommand mySqlCommand = mySqlConnection.CreateCommand();
-            mySqlCommand.CommandText = "DELETE * FROM Invoices WHERE jobid=" + JOBID;
+            mySqlCommand.CommandText = "DELETE * FROM Invoices WHERE jobid=" + JobID;
             mySqlConnection.Open();
             if (mySqlCommand.ExecuteNonQuery() > 0)
             {
                 mySqlConnection.Close();
-                mySqlCommand.CommandText = "DELETE * FROM InvoiceCostings WHERE jobid=" + JOBID;
-                mySqlConnection.Open();
-                mySqlCommand.ExecuteNonQuery();
-                mySqlConnection.Close();
-                mySqlCommand.CommandText = "DELETE * FROM InvoiceCostings WHERE jobid=" + JOBID;
+                mySqlCommand.CommandText = "DELETE * FROM InvoiceCostings WHERE jobid=" + JobID;
                 mySqlConnection.Open();
                 mySqlCommand.ExecuteNonQuery();
                 mySqlConnection.Close();
@@ -783,7 +779,6 @@ namespace IO.Data
             Costing.Amount2 = (double)Row["amount2"];
             Costing.Amount3 = (double)Row["amount3"];
             Costing.Amount4 = (double)Row["amount4"];
-            Costing.CostIndex = (int)Row["costindex"];
             Costing.TotalCost1 = (double)Row["total1"];
             Costing.TotalCost2 = (double)Row["total2"];
             Costing.TotalCost3 = (double)Row["total3"];

@@ -1212,7 +1212,7 @@ namespace ZalsaNor
 			}
 
 			if(TSLogic.IsNumeric(txtHoursPay.Text.Trim()))
-			costitem.HourlyRate = double.Parse(txtHoursPay.Text);
+				costitem.HourlyRate = double.Parse(txtHoursPay.Text);
 			costitem.JobID = jobid;
 			costitem.Amount1 = pci.Amount1;
 			costitem.Amount2 = pci.Amount2;
@@ -1691,11 +1691,11 @@ namespace ZalsaNor
 			i.MarkupCost = double.Parse(txtMarkupCost.Text,ns);
 
 			if(TSLogic.IsNumeric(txtMarkup.Text.Trim()))
-			i.MarkupPercent = double.Parse(txtMarkup.Text,ns);
+				i.MarkupPercent = double.Parse(txtMarkup.Text,ns);
 
 			i.Month = dateTimePicker1.Value.Month;
 			if(TSLogic.IsNumeric(txtNonVat.Text.Replace(RegionInfo.CurrentRegion.CurrencySymbol,"")))
-			i.NonVatCosts = double.Parse(txtNonVat.Text,ns);
+				i.NonVatCosts = double.Parse(txtNonVat.Text,ns);
 
 			
 
@@ -1729,7 +1729,7 @@ namespace ZalsaNor
 			i.VatCost = double.Parse(txtVatTotal.Text,ns);
 
 			if(TSLogic.IsNumeric(txtVat.Text.Trim()))
-			i.VatRate = double.Parse(txtVat.Text);
+				i.VatRate = double.Parse(txtVat.Text);
 
 			i.Year = dateTimePicker1.Value.Year;
 
@@ -1761,7 +1761,7 @@ namespace ZalsaNor
 			q.Day = dateTimePicker1.Value.Day;
 			q.MarkupCost = double.Parse(txtMarkupCost.Text,ns);
 			if(TSLogic.IsNumeric(txtMarkup.Text.Trim()))
-			q.MarkupPercent = double.Parse(txtMarkup.Text,ns);
+				q.MarkupPercent = double.Parse(txtMarkup.Text,ns);
 			q.Month = dateTimePicker1.Value.Month;
 			q.ValidTill = dtValidTill.Value;
 			
@@ -1775,7 +1775,7 @@ namespace ZalsaNor
 			
 			q.VatCost = double.Parse(txtVatTotal.Text,ns);
 			if(TSLogic.IsNumeric(txtVat.Text.Trim()))
-			q.VatRate = double.Parse(txtVat.Text,ns);
+				q.VatRate = double.Parse(txtVat.Text,ns);
 			q.Year = dateTimePicker1.Value.Year;
 			q.Description = txtDescription.Text;
 

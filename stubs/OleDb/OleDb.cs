@@ -2,9 +2,7 @@
 // Windows-only and which Mono does not implement. It is compiled into IO.Data.dll, where these types
 // take the place of System.Data's (warning CS0436), and it hands the work on to SQLite through
 // Mono.Data.Sqlite. Only the members IO.Data.cs calls are here; they do what Jet does for that code.
-using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.Common;
 using System.Text;
 using System.Text.RegularExpressions;

@@ -31,18 +31,11 @@ namespace RENRAVO
 		// Search
 		void SearchReturn()
 		{
-			if(searchHandlers!=null)searchHandlers(this,ds);
+			if(onSearch!=null)onSearch(this,ds);
 		}
 
 		public delegate void d_Search(object sender, System.Data.DataSet DataSet ); 
-		 private d_Search searchHandlers=null; 
-			 public event d_Search onSearch
-			 {
-				 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-				 add{searchHandlers+=value;}
-				 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-				 remove{ searchHandlers-=value;}
-			 }
+		public event d_Search onSearch;
 		/// <summary> 
 		/// Clean up any resources being used.
 		/// </summary>

@@ -58,7 +58,7 @@ namespace IO.Data
                 {
                     mySqlCommand.ExecuteNonQuery();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     mySqlConnection.Close();
                     return false;
@@ -105,7 +105,7 @@ namespace IO.Data
                     return true;
                 }
             }
-            catch (OleDbException ex)
+            catch (OleDbException)
             {
             }
             return false;
@@ -159,7 +159,7 @@ namespace IO.Data
                 {
                     mySqlCommand.ExecuteNonQuery();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     mySqlConnection.Close();
                     throw;
@@ -216,7 +216,7 @@ namespace IO.Data
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 mySqlConnection.Close();
                 throw;
@@ -272,7 +272,7 @@ namespace IO.Data
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 mySqlConnection.Close();
                 throw;
@@ -317,7 +317,7 @@ namespace IO.Data
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 mySqlConnection.Close();
                 throw;
@@ -364,7 +364,7 @@ namespace IO.Data
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 mySqlConnection.Close();
                 throw;
@@ -417,7 +417,7 @@ namespace IO.Data
                 }
 
             }
-            catch (OleDbException ex)
+            catch (OleDbException)
             {
                 mySqlConnection.Close();
                 throw;
@@ -459,7 +459,7 @@ namespace IO.Data
                 {
                     mySqlCommand.ExecuteNonQuery();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     mySqlConnection.Close();
                     return false;

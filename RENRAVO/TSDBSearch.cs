@@ -237,6 +237,7 @@ namespace RENRAVO
 					sSQL="SELECT * FROM Invoices WHERE invoiceid LIKE '%"+search+"%'";
 				}
 			}
+			if(sSQL=="")return;
 			ds=Access.GetDataSet(sSQL,tab);
 			SearchReturn();
 		}

@@ -1194,7 +1194,7 @@ namespace ZalsaNor
 				ShowCostItems();
 				return;
 			}
-			CalcItems CalcItems = CostCalculator.CalcItems;
+			CalcItems CalcItems = costCalculator2.CalcItems;
 			if(double.Parse(CalcItems.ToString(),ns)<1 || CalcItems.Item1 =="")
 			{
 				MessageBox.Show("First Cost Item Must Be Entered","First Cost Item Must Be Entered",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -1363,8 +1363,10 @@ namespace ZalsaNor
 			{
             Setup();
 			}
-			catch
-			{}
+			catch(Exception ex)
+			{
+				MessageBox.Show(ex.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+			}
 
 		}
 
@@ -1381,9 +1383,9 @@ namespace ZalsaNor
             {
                 ShowCostItems();
             }
-            catch (Exception) 
+            catch (Exception ex) 
             {
-
+                MessageBox.Show(ex.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
             }
             UpdateTotals();
             UpdateQuote();
@@ -1843,7 +1845,9 @@ namespace ZalsaNor
 
 		private void PrintQuote()
 		{
+			this.printDocument1.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
 			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+			printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("A4",829,1174);
 			printDocument1.Print();
 		}
 
@@ -1856,7 +1860,7 @@ namespace ZalsaNor
 			string title = "QUOTATION";
 			if(isinvoice){title = "INVOICE";}
 			
-			e.Graphics.DrawString(ApplicationSettings.Get().Company,new Font("Ariel",24,FontStyle.Bold),Brushes.Black,20,40);
+			e.Graphics.DrawString(ApplicationSettings.Get().Company,new Font("Arial",24,FontStyle.Bold),Brushes.Black,20,40);
 			if(isinvoice)
 			{
 				e.Graphics.DrawString(title,new Font("Arial",24),Brushes.DarkSeaGreen,ps.Width-280,40);
@@ -1886,19 +1890,19 @@ namespace ZalsaNor
 			int dataY = y;
 			foreach(string dt in datas)
 			{
-				e.Graphics.DrawString(dt,new Font("Ariel",12),Brushes.Black,550,dataY);
+				e.Graphics.DrawString(dt,new Font("Arial",12),Brushes.Black,550,dataY);
 				dataY +=18;
 			}
 
 			foreach(string line in lines)
 			{
-				e.Graphics.DrawString(line,new Font("Ariel",12),Brushes.Black,25,y);
+				e.Graphics.DrawString(line,new Font("Arial",12),Brushes.Black,25,y);
 				y +=18;
 			}
 
-			e.Graphics.DrawString(s.Telephone,new Font("Ariel",12),Brushes.Black,25,y);
+			e.Graphics.DrawString(s.Telephone,new Font("Arial",12),Brushes.Black,25,y);
 			y +=18;
-			e.Graphics.DrawString("Vat No: "+s.VatNo,new Font("Ariel",12),Brushes.Black,25,y);
+			e.Graphics.DrawString("Vat No: "+s.VatNo,new Font("Arial",12),Brushes.Black,25,y);
 
 			DataSet ds = Access.GetDataSet("SELECT * FROM Customers WHERE ID="+CustomerID,"Customers");
 			
@@ -1906,14 +1910,14 @@ namespace ZalsaNor
 				{
 					DataRow dr = ds.Tables[0].Rows[0];
 					Customer c = Access.GetCustomerFromRow(dr);
-			e.Graphics.DrawString("Bill To: "+c.Initial +" "+ c.Name,new Font("Ariel",12),Brushes.Black,25,y+30);
+			e.Graphics.DrawString("Bill To: "+c.Initial +" "+ c.Name,new Font("Arial",12),Brushes.Black,25,y+30);
 			int cy =  y + 34;
 			string[] addline = c.Address.Split('\r','\n');
 			cy +=16;
 			foreach(string adline in addline)
 			{
 				if(adline.Trim()==""){continue;}
-				e.Graphics.DrawString("\t"+adline,new Font("Ariel",10),Brushes.Black,25,cy);
+				e.Graphics.DrawString("\t"+adline,new Font("Arial",10),Brushes.Black,25,cy);
 				cy += 16;
 			}
 				}

@@ -232,7 +232,7 @@ namespace ZalsaNor
 			set
 			{
 				item1 = value;
-				this.txtItem1.Text = item1.ToString();
+				this.txtItem1.Text = item1;
 			}
 		}
 
@@ -245,7 +245,7 @@ namespace ZalsaNor
 			set
 			{
 				item2 = value;
-				this.txtItem2.Text = item2.ToString();
+				this.txtItem2.Text = item2;
 			}
 		}
 
@@ -258,7 +258,7 @@ namespace ZalsaNor
 			set
 			{
 				item3 = value;
-				this.txtItem3.Text = item3.ToString();
+				this.txtItem3.Text = item3;
 			}
 		}
 
@@ -271,7 +271,7 @@ namespace ZalsaNor
 			set
 			{
 				item4 = value;
-				this.txtItem4.Text = item4.ToString();
+				this.txtItem4.Text = item4;
 			}
 		}
 		#endregion
@@ -282,7 +282,7 @@ namespace ZalsaNor
 
 		NumberStyles ns = NumberStyles.Currency;
 
-		private static CalcItems ci = new CalcItems();
+		private CalcItems ci = new CalcItems();
 
 		private int costindex = 0;
 
@@ -653,7 +653,7 @@ namespace ZalsaNor
 			}
 		}
 
-		public static CalcItems CalcItems
+		public CalcItems CalcItems
 		{
 			get
 			{

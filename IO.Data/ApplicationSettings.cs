@@ -39,10 +39,13 @@ namespace IO.Data {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 // only allow the types that make up the settings
                 bf.Binder = new SettingsBinder();
-                // deserialize the filestream and cast to an ApplicationSettings type
-                config = (ApplicationSettings) bf.Deserialize(fs);
-                // close the filestream
-                fs.Close();
+                try {
+                    // deserialize the filestream and cast to an ApplicationSettings type
+                    config = (ApplicationSettings) bf.Deserialize(fs);
+                } finally {
+                    // close the filestream
+                    fs.Close();
+                }
             }
             // otherwise return a plain object
             return config;
@@ -59,10 +62,13 @@ namespace IO.Data {
             System.IO.FileStream fs = new System.IO.FileStream(path + "bin.in", System.IO.FileMode.Create, System.IO.FileAccess.Write);
             // create the serializer
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            // serialize the ApplicationSettings object to the filestream
-            bf.Serialize(fs, Settings);
-            // close the filestream
-            fs.Close();
+            try {
+                // serialize the ApplicationSettings object to the filestream
+                bf.Serialize(fs, Settings);
+            } finally {
+                // close the filestream
+                fs.Close();
+            }
         }
         /// <summary>
         /// Restricts deserialization to the types stored in the settings file

@@ -108,6 +108,7 @@ namespace IO.Data
             catch (OleDbException)
             {
             }
+            mySqlConnection.Close();
             return false;
         }
 
@@ -353,6 +354,7 @@ namespace IO.Data
             AddTextParameter(mySqlCommand, Quote.CustomerName);
             AddTextParameter(mySqlCommand, Quote.SiteAddress);
 
+            qtid = -1;
             mySqlConnection.Open();
             try
             {
@@ -480,12 +482,21 @@ namespace IO.Data
             AddTextParameter(mySqlCommand, Customer.Mobile);
             AddTextParameter(mySqlCommand, Customer.Email);
             mySqlConnection.Open();
-            if (mySqlCommand.ExecuteNonQuery() > 0)
+            try
+            {
+                if (mySqlCommand.ExecuteNonQuery() > 0)
+                {
+                    mySqlConnection.Close();
+
+                    return true;
+                }
+            }
+            catch (Exception)
             {
                 mySqlConnection.Close();
-
-                return true;
+                throw;
             }
+            mySqlConnection.Close();
             return false;
         }
 
@@ -577,6 +588,7 @@ namespace IO.Data
                 mySqlCommand.CommandText = "DELETE * FROM InvoiceCostings WHERE jobid=" + Quote.Job.JobID;
                 mySqlConnection.Open();
                 mySqlCommand.ExecuteNonQuery();
+                mySqlConnection.Close();
 
 
                 
@@ -750,6 +762,7 @@ namespace IO.Data
                     return true;
                 }
 
+                mysqlConnection.Close();
                 return false;
             }
 

@@ -1856,7 +1856,6 @@ namespace ZalsaNor
 
 			System.Drawing.Printing.PaperSize ps = new System.Drawing.Printing.PaperSize("A4",829,1174);
 
-			printDocument1.DefaultPageSettings.PaperSize = ps;
 			string title = "QUOTATION";
 			if(isinvoice){title = "INVOICE";}
 			
